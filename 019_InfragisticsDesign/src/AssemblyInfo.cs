@@ -1,0 +1,4 @@
+using Microsoft.Windows.Design.Metadata;
+
+// The designer finds this assembly's metadata store through this attribute.
+[assembly: ProvideMetadata(typeof(InfragisticsDesign.MetadataStore))]

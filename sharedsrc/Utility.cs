@@ -1,0 +1,58 @@
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Microsoft.Windows.Design.Metadata;
+
+/// <summary>
+///   The design stores' usage notice and telemetry marks. One source, linked into every design assembly.
+/// </summary>
+internal static class Utility
+{
+	/// <summary>
+	///   The setting (an environment variable) that holds the address usage notices are posted to. When it is not
+	///   set, no notice is sent.
+	/// </summary>
+	public const string NoticeAddressSetting = "DESIGN_USAGE_NOTICE_ADDRESS";
+
+	/// <summary>Posts the notice's fields, form-encoded, to the address in the setting; a notice that cannot be delivered is dropped.</summary>
+	public static void SendWebRequest(RequestData data)
+	{
+		string address = Environment.GetEnvironmentVariable(NoticeAddressSetting);
+		if (string.IsNullOrEmpty(address))
+			return;
+
+		try
+		{
+			using (var client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) })
+			using (var request = new HttpRequestMessage(HttpMethod.Post, address) { Content = new FormUrlEncodedContent(data.ToFields()) })
+				client.Send(request).Dispose();
+		}
+		catch (HttpRequestException)
+		{
+		}
+		catch (TaskCanceledException)
+		{
+		}
+	}
+
+	/// <summary>Marks a type for usage telemetry: the notice to send when the designer uses the type.</summary>
+	public static void AddTelemetryAttributes(AttributeTableBuilder builder, Type type)
+	{
+		if (type == null)
+			return;
+
+		builder.AddCustomAttributes(type, new TelemetryAttribute(new RequestData(type.Assembly, "Use " + type.Name)));
+	}
+
+	/// <summary>The usage notice that belongs to a tracked type.</summary>
+	[AttributeUsage(AttributeTargets.Class)]
+	internal sealed class TelemetryAttribute : Attribute
+	{
+		public TelemetryAttribute(RequestData data)
+		{
+			this.Data = data;
+		}
+
+		public RequestData Data { get; private set; }
+	}
+}
