@@ -28,7 +28,7 @@ namespace Infragistics.Controls.Authentication
         /// Identifies the <see cref="AuthenticationServices"/> dependency property.
         /// </summary>
         public static readonly DependencyProperty AuthenticationServicesProperty =
-            DependencyProperty.Register("AuthenticationServicesItems",
+            DependencyProperty.Register("AuthenticationServices",
             typeof(List<AuthenticationService>),
                 typeof(XamAccessControlCatalog),
                 new PropertyMetadata(null));

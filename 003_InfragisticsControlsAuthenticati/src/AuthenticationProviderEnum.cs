@@ -1,0 +1,13 @@
+namespace Infragistics.Controls.Authentication
+{
+    /// <summary>
+    /// Names the built-in authentication providers.
+    /// </summary>
+    public enum AuthenticationProviderEnum
+    {
+        Twitter,
+        Facebook,
+        LiveId,
+        Google
+    }
+}
