@@ -7,3 +7,12 @@ namespace System.Runtime.CompilerServices
 	{
 	}
 }
+
+namespace System.Runtime.CompilerServices
+{
+	/// <summary>Keeps a member's name from an obfuscator; a marker only.</summary>
+	[AttributeUsage(AttributeTargets.All)]
+	public sealed partial class DontObfuscateAttribute : Attribute
+	{
+	}
+}

@@ -1,0 +1,60 @@
+using System;
+
+namespace Infragistics.Controls.Barcodes
+{
+	/// <summary>
+	/// Names the widget module a control belongs to; a marker only.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Class)]
+	internal sealed class WidgetModuleAttribute : Attribute
+	{
+		public WidgetModuleAttribute(string name)
+		{
+			this.Name = name;
+		}
+
+		public string Name { get; private set; }
+	}
+
+	/// <summary>
+	/// Names the main widget of a module; a marker only.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Class)]
+	internal sealed class MainWidgetAttribute : Attribute
+	{
+		public MainWidgetAttribute(string name)
+		{
+			this.Name = name;
+		}
+
+		public string Name { get; private set; }
+	}
+
+	/// <summary>
+	/// The default a widget shows for a text or enumeration property; a marker only.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Property)]
+	internal sealed class WidgetDefaultStringAttribute : Attribute
+	{
+		public WidgetDefaultStringAttribute(string value)
+		{
+			this.Value = value;
+		}
+
+		public string Value { get; private set; }
+	}
+
+	/// <summary>
+	/// The default a widget shows for a number property; a marker only.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Property)]
+	internal sealed class WidgetDefaultNumberAttribute : Attribute
+	{
+		public WidgetDefaultNumberAttribute(int value)
+		{
+			this.Value = value;
+		}
+
+		public int Value { get; private set; }
+	}
+}
