@@ -101,10 +101,10 @@ namespace Infragistics.Controls.Charts
 			double startPosition = gaugeScale.Breadth * this.StartExtent;
 			double endPosition = gaugeScale.Breadth * this.EndExtent;
 
-			if (gaugeScale.Orientation == Orientation.Vertical)
+			if (gaugeScale.Orientation == Orientation.Horizontal)
 			{
 				Canvas.SetLeft(this, mapResult);
-				// On a vertical scale the needle is laid across the scale, measured from the far
+				// On a horizontal scale the needle stands across the scale, measured from the far
 				// edge, so the top sits at breadth minus start, 200 - 20 = 180.
 				Canvas.SetTop(this, gaugeScale.Breadth - startPosition);
 			}
@@ -135,7 +135,7 @@ namespace Infragistics.Controls.Charts
             // extents is left as UpdatePositionInternal set it.
             if (Scale != null)
             {
-                if (Scale.Orientation == Orientation.Vertical)
+                if (Scale.Orientation == Orientation.Horizontal)
                 {
                     Canvas.SetLeft(this, Scale.Map(this.Value));
                 }

@@ -852,7 +852,7 @@ namespace Infragistics.Controls.Charts
                     // attached properties while keeping its slot in the z-order.
                     Canvas c = new Canvas();
                     RootElement.Children.Add(c);
-                    if (this.Orientation == Orientation.Vertical)
+                    if (this.Orientation == Orientation.Horizontal)
                     {
                         Canvas.SetLeft(gbm, 0);
                     }
@@ -932,10 +932,10 @@ namespace Infragistics.Controls.Charts
             {
                 return;
             }
-            if (this.Orientation == Orientation.Vertical)
+            if (this.Orientation == Orientation.Horizontal)
             {
                 // Shifting by half the needle's rendered height centres it across the bar. In
-                // vertical layout the shift is along X, in horizontal layout along Y. A 20-unit
+                // horizontal layout the shift is along X, in vertical layout along Y. A 20-unit
                 // needle moves by -10.
                 this.NeedleTranslates[needle].X = -needle.RenderSize.Height / 2;
             }
@@ -986,9 +986,9 @@ namespace Infragistics.Controls.Charts
         private void RootElement_SizeChanged(object sender, SizeChangedEventArgs e)
         {
             // Length and Breadth come from different dimensions of the root size depending on
-            // Orientation: in vertical layout Length takes the width, in horizontal layout it
+            // Orientation: in horizontal layout Length takes the width, in vertical layout it
             // takes the height. Markers and needles are positioned from these values.
-            if (this.Orientation == Orientation.Vertical)
+            if (this.Orientation == Orientation.Horizontal)
             {
                 this.Length = e.NewSize.Width;
                 this.Breadth = e.NewSize.Height;

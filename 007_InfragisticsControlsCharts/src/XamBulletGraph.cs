@@ -43,7 +43,7 @@ namespace Infragistics.Controls.Charts
 			// control from being constructed.
 			try
 			{
-				Infragistics.Controls.Charts.TrialHelper.SetWatermark(this);
+				Infragistics.TrialHelper.SetWatermark(this);
 			}
 			catch
 			{				

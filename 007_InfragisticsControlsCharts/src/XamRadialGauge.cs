@@ -168,6 +168,7 @@ namespace Infragistics.Controls.Charts
             if (newValue != null)
             {
                 newValue.CollectionChanged += this.Scales_CollectionChanged;
+                this.SetScalesSettings(newValue);
             }
 
             this.ArrangeElements();

@@ -24,7 +24,7 @@ namespace Infragistics.Controls.Charts
 
 			try
 			{
-				Infragistics.Controls.Charts.TrialHelper.SetWatermark(this);
+				Infragistics.TrialHelper.SetWatermark(this);
 			}
 			catch
 			{
