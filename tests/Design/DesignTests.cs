@@ -112,19 +112,19 @@ namespace Design.Tests
 				});
 
 				Environment.SetEnvironmentVariable("DESIGN_USAGE_NOTICE_ADDRESS", "http://127.0.0.1:" + port + "/notice/");
-				Read("CyviDor.Controls.Charts.XamGauge.v15.1.Design");
+				Read("CyviDor.Toolkit.v15.1.Design");
 				Assert.Equal(1, received);
-				Assert.StartsWith("assembly=CyviDor.Controls.Charts.XamGauge.v15.1&", body);
+				Assert.StartsWith("assembly=CyviDor.v15.1&", body);
 				Assert.EndsWith("&action=Read+attributes", body);
 
 				Environment.SetEnvironmentVariable("DESIGN_USAGE_NOTICE_ADDRESS", null);
-				Read("CyviDor.Controls.Charts.XamGauge.v15.1.Design");
+				Read("CyviDor.Toolkit.v15.1.Design");
 				Assert.Equal(1, received);
 
 				// A notice nobody takes is dropped; the table still comes.
 				listener.Stop();
 				Environment.SetEnvironmentVariable("DESIGN_USAGE_NOTICE_ADDRESS", "http://127.0.0.1:" + port + "/notice/");
-				Assert.NotNull(Read("CyviDor.Controls.Charts.XamGauge.v15.1.Design"));
+				Assert.NotNull(Read("CyviDor.Toolkit.v15.1.Design"));
 			}
 			finally
 			{
