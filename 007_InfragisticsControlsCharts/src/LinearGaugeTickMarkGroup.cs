@@ -16,7 +16,35 @@ namespace Infragistics.Controls.Charts
 		public LinearGaugeTickMarkGroup()
 		{
 			this.DefaultStyleKey = typeof(LinearGaugeTickMarkGroup);
-			this.SizeChanged += (sender, e) => this.Draw();
+		}
+
+		/// <summary>
+		/// Gets the scale the group belongs to; the tick marks are drawn again whenever its root changes size, after
+		/// the scale has taken its new length and breadth from it.
+		/// </summary>
+		protected internal override GaugeScaleBase Scale
+		{
+			get
+			{
+				return base.Scale;
+			}
+			internal set
+			{
+				if (base.Scale != null)
+				{
+					base.Scale.RootElement.SizeChanged -= this.ScaleRoot_SizeChanged;
+				}
+				base.Scale = value;
+				if (value != null)
+				{
+					value.RootElement.SizeChanged += this.ScaleRoot_SizeChanged;
+				}
+			}
+		}
+
+		private void ScaleRoot_SizeChanged(object sender, SizeChangedEventArgs e)
+		{
+			this.Draw();
 		}
 
 		#region Properties
