@@ -57,6 +57,8 @@ namespace System.Windows.Controls
 
 		protected object DefaultStyleKey { get; set; }
 
+		internal override bool HitsSelf { get { return false; } }
+
 		public event DependencyPropertyChangedEventHandler IsEnabledChanged;
 
 		public bool ApplyTemplate() { return this.EnsureTemplate(); }
@@ -83,8 +85,13 @@ namespace System.Windows.Controls
 			{
 				this.TemplateNames = names;
 				this.TemplateRoot = root;
+				// As on the phone, the template's elements are loaded after OnApplyTemplate, which may still handle their Loaded.
+				bool live = this.IsLive;
+				this.IsLive = false;
 				this.AddVisualChild(root);
+				this.IsLive = live;
 				this.OnApplyTemplate();
+				if (live) root.EnterLiveTree();
 			}
 			finally
 			{
@@ -187,6 +194,8 @@ namespace System.Windows.Controls
 
 		private UIElement shown;
 
+		internal override bool HitsSelf { get { return false; } }
+
 		public object Content { get { return this.GetValue(ContentProperty); } set { this.SetValue(ContentProperty, value); } }
 		public DataTemplate ContentTemplate { get { return (DataTemplate)this.GetValue(ContentTemplateProperty); } set { this.SetValue(ContentTemplateProperty, value); } }
 
@@ -283,6 +292,7 @@ namespace System.Windows.Controls
 		public UIElementCollection Children { get; }
 		public Brush Background { get { return (Brush)this.GetValue(BackgroundProperty); } set { this.SetValue(BackgroundProperty, value); } }
 		public bool IsItemsHost { get; internal set; }
+		internal override bool HitsSelf { get { return this.Background != null; } }
 	}
 
 	public partial class Canvas : Panel
@@ -529,6 +539,8 @@ namespace System.Windows.Controls
 			if (newChild is FrameworkElement fe) fe.LogicalParent = this;
 			if (newChild != null) this.AddVisualChild(newChild);
 		}
+
+		internal override bool HitsSelf { get { return this.Background != null || this.BorderBrush != null; } }
 
 		private Thickness Edge()
 		{

@@ -136,13 +136,30 @@ namespace System.Windows
 			}
 		}
 
-		/// <summary>A tap on the element's centre: mouse down, mouse up and Tap, each bubbling from the element.</summary>
+		/// <summary>A tap on the element's centre, raised on that element.</summary>
 		public static void Tap(UIElement target)
 		{
-			Point p = target.TransformToVisual(null).Transform(new Point(target.RenderSize.Width / 2, target.RenderSize.Height / 2));
+			Touch(target, target.TransformToVisual(null).Transform(new Point(target.RenderSize.Width / 2, target.RenderSize.Height / 2)));
+		}
+
+		/// <summary>A tap at a point of the frame, raised on the topmost element there.</summary>
+		public static void TapAt(Point point)
+		{
+			UIElement root = Application.Current.RootVisual;
+			UIElement target = null;
+			foreach (UIElement e in Media.VisualTreeHelper.FindElementsInHostCoordinates(point, root)) { target = e; break; }
+			Touch(target ?? root, point);
+		}
+
+		/// <summary>A touch: manipulation started, mouse down and up, Tap and manipulation completed, each bubbling from the target.</summary>
+		private static void Touch(UIElement target, Point p)
+		{
+			Point local = target.TransformToVisual(null).Inverse.Transform(p);
+			UIElement.Route(target, new Input.ManipulationStartedEventArgs { ManipulationContainer = target, ManipulationOrigin = local }, (e, a) => e.RaiseManipulationStarted(a));
 			UIElement.Route(target, new Input.MouseButtonEventArgs { Position = p }, (e, a) => e.RaiseMouseLeftButtonDown(a));
 			UIElement.Route(target, new Input.MouseButtonEventArgs { Position = p }, (e, a) => e.RaiseMouseLeftButtonUp(a));
 			UIElement.Route(target, new Input.GestureEventArgs { Position = p }, (e, a) => e.RaiseTap(a));
+			UIElement.Route(target, new Input.ManipulationCompletedEventArgs { ManipulationContainer = target, ManipulationOrigin = local }, (e, a) => e.RaiseManipulationCompleted(a));
 			Drain();
 		}
 

@@ -17,6 +17,7 @@ namespace System.Windows.Shapes
 		public Brush Stroke { get { return (Brush)this.GetValue(StrokeProperty); } set { this.SetValue(StrokeProperty, value); } }
 		public double StrokeThickness { get { return (double)this.GetValue(StrokeThicknessProperty); } set { this.SetValue(StrokeThicknessProperty, value); } }
 		public Stretch Stretch { get { return (Stretch)this.GetValue(StretchProperty); } set { this.SetValue(StretchProperty, value); } }
+		internal override bool HitsSelf { get { return this.Fill != null || this.Stroke != null; } }
 		public DoubleCollection StrokeDashArray { get; set; }
 		public PenLineJoin StrokeLineJoin { get; set; }
 		public PenLineCap StrokeStartLineCap { get; set; }
@@ -78,7 +79,7 @@ namespace System.Windows.Media
 		{
 			if (e.Visibility == Visibility.Collapsed || !e.IsHitTestVisible) return;
 			Point local = e.TransformToVisual(null).Inverse.Transform(p);
-			if (local.X >= 0 && local.Y >= 0 && local.X <= e.RenderSize.Width && local.Y <= e.RenderSize.Height) found.Add(e);
+			if (e.HitsSelf && local.X >= 0 && local.Y >= 0 && local.X <= e.RenderSize.Width && local.Y <= e.RenderSize.Height) found.Add(e);
 			foreach (UIElement child in e.VisualChildren) Collect(child, p, found);
 		}
 	}

@@ -98,6 +98,9 @@ namespace System.Windows
 
 		internal virtual void OnVisualParentChanged() { }
 
+		/// <summary>Whether a touch on the element's own area hits it (as on the phone: not where nothing is painted).</summary>
+		internal virtual bool HitsSelf { get { return true; } }
+
 		internal void EnterLiveTree()
 		{
 			if (this.IsLive) return;

@@ -187,7 +187,8 @@ namespace System.Windows.Xaml
 					this.SetProperty(element, obj, "Name", attribute.Value, templatedParent);
 					continue;
 				}
-				this.SetProperty(element, obj, attribute.Name.LocalName, attribute.Value, templatedParent);
+				string prefix = attribute.Name.Namespace == XNamespace.None ? null : element.GetPrefixOfNamespace(attribute.Name.Namespace);
+				this.SetProperty(element, obj, prefix == null ? attribute.Name.LocalName : prefix + ":" + attribute.Name.LocalName, attribute.Value, templatedParent);
 			}
 			foreach (XElement child in element.Elements())
 			{

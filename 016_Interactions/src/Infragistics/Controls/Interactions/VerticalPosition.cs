@@ -12,6 +12,10 @@ namespace Infragistics.Controls.Interactions
         /// </summary>
         Center = 0x0,
         /// <summary>
+        /// The same as <see cref="Center"/>.
+        /// </summary>
+        Middle = Center,
+        /// <summary>
         /// Positions the object to the top of its parent container.
         /// </summary>
         Top = 0x1,

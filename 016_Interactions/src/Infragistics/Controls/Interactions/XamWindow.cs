@@ -11,6 +11,7 @@ using System.Windows.Shapes;
 using Microsoft.Phone.Controls;
 using Infragistics.Input;
 using System.Windows.Media.Animation;
+using System.Windows.Markup;
 
 namespace Infragistics.Controls.Interactions
 {
