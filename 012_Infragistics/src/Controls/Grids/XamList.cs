@@ -7,7 +7,7 @@ namespace Infragistics.Controls.Grids
     /// A list of data items for the phone: it shows only the rows that fit its height, reuses
     /// their elements as it scrolls, and scrolls by touch.
     /// </summary>
-    public class XamList : DataControlBase<ListItem>
+    public partial class XamList : DataControlBase<ListItem>
     {
         #region Constructor
 
@@ -31,60 +31,6 @@ namespace Infragistics.Controls.Grids
         #endregion // Properties
 
         #region Methods
-
-        #region Public
-
-        public void Filter(FilterPreset preset)
-        {
-            throw new NotImplementedException();
-        }
-
-        public void ClearSearch()
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool CanGoBack()
-        {
-            throw new NotImplementedException();
-        }
-
-        public void GoBack()
-        {
-            throw new NotImplementedException();
-        }
-
-        public void ToggleFilterState()
-        {
-            throw new NotImplementedException();
-        }
-
-        public void ToggleSearchState()
-        {
-            throw new NotImplementedException();
-        }
-
-        public bool CanJumpToGroup(string groupName)
-        {
-            throw new NotImplementedException();
-        }
-
-        public void JumpToGroup(string groupName)
-        {
-            throw new NotImplementedException();
-        }
-
-        public void DrillDownTo(IBindableItem item, string targetPath, DrillDownSettings settings)
-        {
-            throw new NotImplementedException();
-        }
-
-        public void DrillDownTo(IBindableItem item, bool animate)
-        {
-            throw new NotImplementedException();
-        }
-
-        #endregion // Public
 
         #region Overrides
 
