@@ -88,10 +88,7 @@ namespace Infragistics.Controls
         /// </summary>
         protected abstract ICommand ResolveCommand();
 
-        /// <summary>
-        /// Resolves the command and runs it when it can execute with the parameter.
-        /// </summary>
-        public void Execute(EventArgs originEventArgs)
+        private void OnSourceEvent(object sender, EventArgs e)
         {
             ICommand command = this.Command ?? this.ResolveCommand();
             if (command == null)
@@ -101,16 +98,11 @@ namespace Infragistics.Controls
             if (commandBase != null)
                 commandBase.CommandSource = this;
 
-            this.OriginEventArgs = originEventArgs;
+            this.OriginEventArgs = e;
             this.Handled = false;
             object parameter = this.Parameter ?? this.SourceElement;
             if (command.CanExecute(parameter))
                 command.Execute(parameter);
-        }
-
-        private void OnSourceEvent(object sender, EventArgs e)
-        {
-            this.Execute(e);
         }
 
         private static void HookChanged(DependencyObject obj, DependencyPropertyChangedEventArgs e)

@@ -159,7 +159,7 @@ namespace System.Windows
 			UIElement.Route(target, new Input.MouseButtonEventArgs { Position = p }, (e, a) => e.RaiseMouseLeftButtonDown(a));
 			UIElement.Route(target, new Input.MouseButtonEventArgs { Position = p }, (e, a) => e.RaiseMouseLeftButtonUp(a));
 			UIElement.Route(target, new Input.GestureEventArgs { Position = p }, (e, a) => e.RaiseTap(a));
-			UIElement.Route(target, new Input.ManipulationCompletedEventArgs { ManipulationContainer = target, ManipulationOrigin = local }, (e, a) => e.RaiseManipulationCompleted(a));
+			UIElement.Route(target, new Input.ManipulationCompletedEventArgs { ManipulationContainer = target, ManipulationOrigin = local, FinalVelocities = new Input.ManipulationVelocities() }, (e, a) => e.RaiseManipulationCompleted(a));
 			Drain();
 		}
 
