@@ -36,10 +36,13 @@ namespace Infragistics.Collections
         }
 
         /// <summary>
-        /// Only items already read can be found, so an item never read gives -1.
+        /// The item's own Index is tried first; else only items already read can be found.
         /// </summary>
         public override int IndexOf(T item)
         {
+            if (item != null && item.Index >= 0 && item.Index < this.GetCount() && this.GetItem(item.Index) == item)
+                return item.Index;
+
             foreach (KeyValuePair<int, T> pair in this._items)
             {
                 if (pair.Value == item)
