@@ -132,16 +132,15 @@ namespace Infragistics.Controls.Barcodes
             for (int i = 0; i < resultData.Length; i++)
             {
                 resultData[i] = new Color[width * 2];
-                // The cast truncates toward zero, so for row 0 tmpRow is -0.5, row is 0 and dy is
-                // -0.5.
+                // For row 0 tmpRow is -0.5, row is -1 and dy is 0.5.
                 double tmpRow = i * yFactor - 0.5;
-                int row = (int)tmpRow;
+                int row = (int)Math.Floor(tmpRow);
                 double dy = tmpRow - row;
 
                 for (int j = 0; j < resultData[0].Length; j++)
                 {
                     double tmpCol = j * xFactor - 0.5;
-                    int col = (int)tmpCol;
+                    int col = (int)Math.Floor(tmpCol);
                     double dx = tmpCol - col;
 
                     double rChannel = 0.0;
@@ -177,11 +176,11 @@ namespace Infragistics.Controls.Barcodes
                         }
                     }
 
-                    // Sums can fall outside 0..255 because the kernel has negative lobes; the byte
-                    // cast does not clamp them.
-                    resultData[i][j].R = (byte)rChannel;
-                    resultData[i][j].G = (byte)gChannel;
-                    resultData[i][j].B = (byte)bChannel;
+                    // Sums can fall outside 0..255 because the kernel has negative lobes, so they
+                    // are clamped.
+                    resultData[i][j].R = (byte)Math.Clamp(rChannel, 0, 255);
+                    resultData[i][j].G = (byte)Math.Clamp(gChannel, 0, 255);
+                    resultData[i][j].B = (byte)Math.Clamp(bChannel, 0, 255);
                     // Alpha comes from the last sampled neighbour rather than being interpolated.
                     resultData[i][j].A = pixelIntensity.A;
                 }

@@ -6,10 +6,7 @@ namespace System.Runtime.CompilerServices
 	public sealed partial class WeakAttribute : Attribute
 	{
 	}
-}
 
-namespace System.Runtime.CompilerServices
-{
 	/// <summary>Keeps a member's name from an obfuscator; a marker only.</summary>
 	[AttributeUsage(AttributeTargets.All)]
 	public sealed partial class DontObfuscateAttribute : Attribute
