@@ -101,23 +101,43 @@ namespace System.Windows
 		/// <summary>Whether a touch on the element's own area hits it (as on the phone: not where nothing is painted).</summary>
 		internal virtual bool HitsSelf { get { return true; } }
 
+		/// <summary>
+		/// Joins the frame's tree: the template is applied at once; Loaded is raised on a later dispatcher turn, as on the
+		/// phone, so an element that leaves and joins again within one turn sees neither Unloaded nor a second Loaded.
+		/// </summary>
 		internal void EnterLiveTree()
 		{
 			if (this.IsLive) return;
 			this.IsLive = true;
 			this.OnEnteringLiveTree();
+			Threading.Dispatcher.Current.BeginInvoke(() =>
+			{
+				if (this.IsLive && !this.loadedRaised)
+				{
+					this.loadedRaised = true;
+					this.OnLoaded();
+				}
+			});
 			foreach (UIElement child in this.VisualChildren.ToArray())
 				if (child.VisualParent == this) child.EnterLiveTree();
-			this.OnLoaded();
 		}
 
 		internal void LeaveLiveTree()
 		{
 			if (!this.IsLive) return;
 			this.IsLive = false;
+			Threading.Dispatcher.Current.BeginInvoke(() =>
+			{
+				if (!this.IsLive && this.loadedRaised)
+				{
+					this.loadedRaised = false;
+					this.OnUnloaded();
+				}
+			});
 			foreach (UIElement child in this.VisualChildren.ToArray()) child.LeaveLiveTree();
-			this.OnUnloaded();
 		}
+
+		private bool loadedRaised;
 
 		internal virtual void OnEnteringLiveTree() { }
 		internal virtual void OnLoaded() { }
@@ -256,7 +276,11 @@ namespace System.Windows
 		internal static bool InPass;
 		internal static readonly List<(FrameworkElement, SizeChangedEventArgs)> PendingSizeChanges = new List<(FrameworkElement, SizeChangedEventArgs)>();
 
-		internal static void Invalidate() { Dirty = true; }
+		internal static bool Measuring;
+
+		// What is invalidated while the tree is being measured gets measured in that same pass (as on the phone,
+		// where an element that invalidates itself in MeasureOverride is not measured again for it).
+		internal static void Invalidate() { if (!Measuring) Dirty = true; }
 
 		internal static void UpdateLayout(UIElement element)
 		{
@@ -271,7 +295,8 @@ namespace System.Windows
 					Size available = root is FrameworkElement fe && !double.IsNaN(fe.Width) && !double.IsNaN(fe.Height)
 						? new Size(fe.Width, fe.Height)
 						: root == Application.Current?.RootVisual ? StandInHost.ScreenSize : new Size(double.PositiveInfinity, double.PositiveInfinity);
-					root.Measure(available);
+					Measuring = true;
+					try { root.Measure(available); } finally { Measuring = false; }
 					Size size = double.IsInfinity(available.Width) || double.IsInfinity(available.Height) ? root.DesiredSize : available;
 					root.Arrange(new Rect(0, 0, size.Width, size.Height));
 				}
