@@ -36,8 +36,8 @@ namespace Infragistics.Controls.Charts
 
         /// <summary>
         /// With a NodeBinder, style, text and tool tip come from the binder for the node's
-        /// DataContext. The tool tip goes to ToolTipService directly, not through the ToolTip
-        /// property. Without a binder the treemap's DefaultStyle is used and text and tool tip are
+        /// DataContext. The tool tip goes through the ToolTip property, which hands it on to
+        /// ToolTipService. Without a binder the treemap's DefaultStyle is used and text and tool tip are
         /// cleared. ClearValue lets the default style apply.
         /// </summary>
         internal void SetStyle( TreemapNode node )
@@ -53,7 +53,7 @@ namespace Infragistics.Controls.Charts
                      node.ClearValue(TreemapNode.StyleProperty);
                  }
                  node.Text = node.NodeInfo.NodeBinder.RetrieveText(node.NodeInfo.DataContext);
-                 ToolTipService.SetToolTip(node, node.NodeInfo.NodeBinder.RetrieveToolTip(node.NodeInfo.DataContext));
+                 node.ToolTip = node.NodeInfo.NodeBinder.RetrieveToolTip(node.NodeInfo.DataContext);
              }
              else
              {
