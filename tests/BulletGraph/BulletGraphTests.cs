@@ -74,6 +74,17 @@ namespace Tests.BulletGraph
 			Assert.Equal(135, graph.FeaturedMeasures[0].Width);
 		}
 
+		[Fact]
+		public void AnInvertedScaleStillEndsItsLabelLoop()
+		{
+			XamBulletGraph graph = new XamBulletGraph { Scale = new QuantitativeScale { Minimum = 100, Maximum = 0 } };
+			StandInHost.Start(graph);
+			StandInHost.Drain();
+			StandInHost.Layout();
+			Assert.True(graph.Scale.ActualInterval > 0);
+			Assert.Empty(Descendants<Infragistics.Controls.Charts.Label>(graph.Scale.LabelGroup));
+		}
+
 		static Dictionary<string, bool> Lit(SegmentedDigit digit, Brush on)
 		{
 			return Descendants<Shape>(digit).Where(s => !string.IsNullOrEmpty(s.Name)).ToDictionary(s => s.Name, s => s.Fill == on);
