@@ -87,7 +87,7 @@ namespace StandIn
 			{
 				// the user's profile
 				status = this.accessTokens.ContainsKey(query["access_token"]) ? 200 : 401;
-				body = status == 200 ? "{\"id\":\"" + UserId + "\",\"name\":\"" + UserName + "\",\"verified\":true,\"friends\":7,\"locale\":null}" : "{\"error\":\"invalid_token\"}";
+				body = status == 200 ? "{\"id\":\"" + UserId + "\",\"name\":\"" + UserName + "\",\"verified\":true,\"friends\":7}" : "{\"error\":\"invalid_token\"}";
 			}
 			else
 				body = "<html><body>Stand-in sign-in server</body></html>";
