@@ -101,6 +101,7 @@ namespace XamListCommands.Tests
 		{
 			XamList list = Show(Family(), out Button button);
 			Assert.False(list.CanGoBack());
+			Click(button, list, XamListCommands.ApplyFilter, new FilterPreset { Field = "Age", Operator = ComparisonOperator.GreaterThan, Value = 20 });
 			ListItemControl row = list.Items[0].Control;
 			var drill = new ListItemControlCommandSource { CommandType = ListItemControlCommands.DrillDown, EventName = "Tap", SourceElement = row };
 
@@ -110,8 +111,9 @@ namespace XamListCommands.Tests
 			Assert.True(drill.Handled);
 			Assert.True(list.CanGoBack());
 
+			// The child level starts unfiltered; going back restores the parent's filter.
 			Click(button, list, XamListCommands.GoBack);
-			Assert.Equal(new[] { "anna", "Carl", "Anton" }, Shown(list));
+			Assert.Equal(new[] { "anna", "Carl" }, Shown(list));
 			Assert.False(list.CanGoBack());
 		}
 

@@ -18,7 +18,7 @@ namespace Infragistics.Controls.Grids
     {
         #region Private Fields
 
-        private readonly Stack<KeyValuePair<IEnumerable, ItemsSourceInfo>> _drillDownStack = new Stack<KeyValuePair<IEnumerable, ItemsSourceInfo>>();
+        private readonly Stack<Tuple<IEnumerable, ItemsSourceInfo, FilterPreset, bool>> _drillDownStack = new Stack<Tuple<IEnumerable, ItemsSourceInfo, FilterPreset, bool>>();
         private FilterPreset _filterPreset;
         private bool _isFiltered;
         private bool _isSearching;
@@ -135,15 +135,17 @@ namespace Infragistics.Controls.Grids
         }
 
         /// <summary>
-        /// Shows again the items that were shown before the last drill-down.
+        /// Shows again the items that were shown before the last drill-down, with the filter they had.
         /// </summary>
         public void GoBack()
         {
             if (this.CanGoBack())
             {
-                KeyValuePair<IEnumerable, ItemsSourceInfo> previous = this._drillDownStack.Pop();
-                this.ItemsSourceInfo = previous.Value;
-                this.ItemsSource = previous.Key;
+                Tuple<IEnumerable, ItemsSourceInfo, FilterPreset, bool> previous = this._drillDownStack.Pop();
+                this.ItemsSourceInfo = previous.Item2;
+                this._filterPreset = previous.Item3;
+                this._isFiltered = previous.Item4;
+                this.ItemsSource = previous.Item1;
             }
         }
 
@@ -226,8 +228,11 @@ namespace Infragistics.Controls.Grids
         private void DrillDown(object target, bool animate)
         {
             IEnumerable items = target is string ? null : target as IEnumerable;
-            this._drillDownStack.Push(new KeyValuePair<IEnumerable, ItemsSourceInfo>((IEnumerable)this.GetValue(ItemsSourceProperty), this.ItemsSourceInfo));
+            this._drillDownStack.Push(Tuple.Create((IEnumerable)this.GetValue(ItemsSourceProperty), this.ItemsSourceInfo, this._filterPreset, this._isFiltered));
             this.ItemsSourceInfo = new ItemsSourceInfo { LayoutMode = items != null ? LayoutMode.List : LayoutMode.Detail };
+            // The new level starts unfiltered.
+            this._filterPreset = null;
+            this._isFiltered = false;
             this.ItemsSource = items ?? new object[] { target };
 
             ListItemsPanel panel = this.GetTemplateChild("Panel") as ListItemsPanel;
