@@ -150,5 +150,17 @@ namespace XamList.Tests
 
 			Assert.Equal(new object[] { "Row 0", "Row 1", "Child 1.0", "Row 2", "Row 3", "Child 3.0", "Child 3.1", "Child 3.2", "Row 4" }, Shown(panel));
 		}
+
+		[Fact]
+		public void AnEmptySourceThatNamesNoItemTypeIsBoundOnceItsFirstItemArrives()
+		{
+			var rows = new ObservableCollection<object>();
+			Show(rows, out ListItemsPanel panel);
+			Assert.Empty(panel.VisibleItems);
+
+			rows.Add(new Row("First"));
+			StandInHost.Layout();
+			Assert.Equal(new object[] { "First" }, Shown(panel));
+		}
 	}
 }
