@@ -39,14 +39,6 @@ namespace Infragistics.Controls
             element.SetValue(TouchHelperProperty, helper);
         }
 
-        /// <summary>
-        /// Returns the helper attached to the element.
-        /// </summary>
-        public static TouchHelperBase GetTouchHelper(UIElement element)
-        {
-            return (TouchHelperBase)element.GetValue(TouchHelperProperty);
-        }
-
         private static void OnTouchHelperChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             UIElement element = (UIElement)d;

@@ -14,25 +14,18 @@ namespace Infragistics.Controls.Primitives
         public DataControlBase<T> DataControl { get; private set; }
 
         /// <summary>
-        /// Gets the panel the adorner adds to.
-        /// </summary>
-        protected DataControlPanel<T> ItemsPanel { get; private set; }
-
-        /// <summary>
-        /// Ties the adorner to the panel and its owner.
+        /// Ties the adorner to the panel's owner.
         /// </summary>
         protected internal virtual void RegisterItemsPanel(DataControlPanel<T> panel)
         {
-            this.ItemsPanel = panel;
             this.DataControl = panel.Owner;
         }
 
         /// <summary>
-        /// Unties the adorner from its panel.
+        /// Unties the adorner from its panel's owner.
         /// </summary>
         protected internal virtual void UnregisterItemsPanel()
         {
-            this.ItemsPanel = null;
             this.DataControl = null;
         }
 
