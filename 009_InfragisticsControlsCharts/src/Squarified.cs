@@ -225,7 +225,7 @@ namespace Infragistics.Controls.Charts
 			column.Clear();
 		}
 
-		private static void DetermineTooSamllItems(IList<TreemapNodeInfo> items, Rect container)
+		internal static void DetermineTooSamllItems(IList<TreemapNodeInfo> items, Rect container)
 		{
 			double area = CalculateItemsArea(items, false);
 			// A child needs a share of at least 9 square pixels of the container to be shown.

@@ -47,7 +47,7 @@ namespace Infragistics.Controls.Charts
 			container.Y += padding.Top;
 			container.Height -= verticalPadding;
 
-			DetermineTooSmallItems(node.Children, container);
+			Squarified.DetermineTooSamllItems(node.Children, container);
 			double totalArea = CalculateItemsArea(node.Children, true);
 			bool rows = treemap.LayoutOrientation == Orientation.Horizontal;
 			double stripLength = rows ? container.Width : container.Height;
@@ -143,22 +143,6 @@ namespace Infragistics.Controls.Charts
 
 			remainingArea -= stripArea;
 			strip.Clear();
-		}
-
-		/// <summary>
-		/// A child needs a share of at least 9 square pixels of the container to be shown.
-		/// </summary>
-		private static void DetermineTooSmallItems(IList<TreemapNodeInfo> items, Rect container)
-		{
-			double area = CalculateItemsArea(items, false);
-			double pixel = 9 / (container.Width * container.Height);
-
-			foreach (TreemapNodeInfo element in items)
-			{
-				element.DisplayMode = element.Area / area < pixel
-					? TreemapNodeDisplayMode.TooSmall
-					: TreemapNodeDisplayMode.UIElement;
-			}
 		}
 	}
 }
