@@ -73,5 +73,17 @@ namespace Tests.Interactions
 			StandInHost.Layout();
 			Assert.Empty(Buttons(root));
 		}
+
+		[Fact]
+		public void ASecondBoxClosesTheFirst()
+		{
+			var root = new Grid();
+			StandInHost.Start(root);
+			XamMessageBox.Show("First", "Message", null, new XamMessageBoxCommand("A", () => { }));
+			StandInHost.Layout();
+			XamMessageBox.Show("Second", "Message", null, new XamMessageBoxCommand("B", () => { }));
+			StandInHost.Layout();
+			Assert.Equal(new object[] { "B" }, Buttons(root).Select(b => b.Content));
+		}
 	}
 }

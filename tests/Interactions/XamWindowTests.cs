@@ -1,3 +1,4 @@
+using System.IO.IsolatedStorage;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
@@ -48,6 +49,53 @@ namespace Tests.Interactions
 			Assert.False(window.IsOpen);
 			Assert.True(page.ApplicationBar.IsVisible);
 			Assert.Empty(root.Children);
+		}
+
+		[Fact]
+		public void AFullScreenWindowFillsThePageAndTheBackKeyClosesIt()
+		{
+			var root = new Grid();
+			var page = StandInHost.Start(root);
+			var content = new Border { Width = 200, Height = 100 };
+			var window = new XamWindow { Content = content, IsFullScreen = true };
+			bool closedOnBack = false;
+			window.CloseOnBackButton += (s, e) => closedOnBack = true;
+			window.IsOpen = true;
+			StandInHost.Layout();
+			Assert.Equal(new Point(0, 0), PositionOnPage(content, page));
+			Assert.Equal(new Size(480, 800), content.RenderSize);
+
+			Assert.True(StandInHost.BackKey());
+			StandInHost.Layout();
+			Assert.False(window.IsOpen);
+			Assert.True(closedOnBack);
+			Assert.Empty(root.Children);
+			Assert.False(StandInHost.BackKey());
+		}
+
+		[Fact]
+		public void AWindowDismissedUnderItsKeyStaysClosedUnlessForced()
+		{
+			var root = new Grid();
+			StandInHost.Start(root);
+			new XamWindow { UniqueKey = "dismissed", ShowAgain = false };
+			Assert.False((bool)IsolatedStorageSettings.ApplicationSettings["dismissed"]);
+
+			var window = new XamWindow { Content = new Border { Width = 10, Height = 10 }, UniqueKey = "dismissed" };
+			window.IsOpen = true;
+			StandInHost.Layout();
+			Assert.False(window.IsOpen);
+			Assert.Empty(root.Children);
+
+			window.ForceShowAgain = true;
+			window.IsOpen = true;
+			StandInHost.Layout();
+			Assert.True(window.IsOpen);
+			Assert.False(window.ShowAgain);
+			Assert.NotEmpty(root.Children);
+
+			new XamWindow { UniqueKey = "", ShowAgain = false };
+			Assert.False(IsolatedStorageSettings.ApplicationSettings.Contains(""));
 		}
 	}
 }
