@@ -66,7 +66,7 @@ namespace Infragistics.Controls.Barcodes
             this.imageData = new ImageData();
             byte[][] luminances = this.imageProcessing.GetImageInfo(bitmap, this.TryHarder);
             this.Recognize(new TwoDBarcodeRecognition(this.TryHarder), this.SymbologyTypes & Symbology.QRCode, luminances);
-            this.Recognize(new LinearBarcodeRecognition(this.TryHarder), this.SymbologyTypes & ~Symbology.QRCode, luminances);
+            this.Recognize(this.TryHarder ? new ComplexLinearBarcodesRecognition(true) : new LinearBarcodeRecognition(false), this.SymbologyTypes & ~Symbology.QRCode, luminances);
             return this.ScanDataValue.Count;
         }
 

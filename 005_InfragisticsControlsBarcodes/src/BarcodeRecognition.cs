@@ -65,8 +65,8 @@ namespace Infragistics.Controls.Barcodes
 
         /// <summary>
         /// Scans the image strip by strip in each asked orientation, until FindBarcode asks to stop or the
-        /// maximum number of symbols is read. The parts of a strip's middle line that cross a zone already
-        /// found are left out, so a symbol is read once.
+        /// maximum number of symbols is read. The parts of a strip that overlap a zone already found are left
+        /// out, so a symbol is read once.
         /// </summary>
         internal void Recognize(SymbolOrientation orientation)
         {
@@ -96,19 +96,18 @@ namespace Infragistics.Controls.Barcodes
         }
 
         /// <summary>
-        /// The parts of the strip [from, to] whose middle line crosses none of the zones found so far.
+        /// The parts of the strip [from, to] that overlap none of the zones found so far.
         /// </summary>
         private List<BarcodeZone> GetFreeZones(SymbolOrientation direction, int from, int to)
         {
             bool vertical = direction == SymbolOrientation.Vertical;
-            int middle = (from + to) / 2;
             int end = vertical ? this.Height : this.Width;
             List<int[]> taken = new List<int[]>();
             foreach (BarcodeZone found in this.BarcodeReader.Zones)
             {
                 int low = vertical ? found.LeftTopPoint.X : found.LeftTopPoint.Y;
                 int high = vertical ? found.RightBottomPoint.X : found.RightBottomPoint.Y;
-                if (low <= middle && middle <= high)
+                if (low <= to && from <= high)
                 {
                     taken.Add(vertical ?
                         new int[] { found.LeftTopPoint.Y, found.RightBottomPoint.Y } :

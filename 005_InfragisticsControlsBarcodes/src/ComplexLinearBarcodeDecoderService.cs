@@ -7,6 +7,7 @@ namespace Infragistics.Controls.Barcodes
     /// <summary>
     /// Decodes linear symbols over every line of a zone rather than its middle line alone, so that a symbol
     /// damaged or skewed across the middle is still read; each symbol's zone spans the lines it was read on.
+    /// The reader uses it when asked to try harder.
     /// </summary>
     internal class ComplexLinearBarcodeDecoderService
     {
@@ -31,7 +32,10 @@ namespace Infragistics.Controls.Barcodes
             int along = vertical ? zone.LeftTopPoint.Y : zone.LeftTopPoint.X;
             List<DecodedData> decoded = new List<DecodedData>();
             Dictionary<DecodedData, int[]> extents = new Dictionary<DecodedData, int[]>();
-            for (int line = first; line < first + lines; line++)
+            int end = vertical ? luminances[0].Length : luminances.Length;
+
+            // A symbol read in the zone is followed over the next lines of the image for as long as they read it.
+            for (int line = first; line < end && (line < first + lines || extents.Values.Any(e => e[3] == line - 1)); line++)
             {
                 BarcodeZone lineZone = vertical ?
                     new BarcodeZone(new PointInt(line, zone.LeftTopPoint.Y), new PointInt(line, zone.RightBottomPoint.Y), zone.ScanOrientation, this.IsZoomed) :
@@ -45,7 +49,7 @@ namespace Infragistics.Controls.Barcodes
                     DecodedData known = decoded.FirstOrDefault(d => d.Data == data.Data && d.Symbology == data.Symbology && extents[d][1] >= start && extents[d][0] <= last);
                     if (known == null)
                     {
-                        if (decoded.Count == this.MaxSymbols)
+                        if (decoded.Count == this.MaxSymbols || line >= first + lines)
                         {
                             continue;
                         }

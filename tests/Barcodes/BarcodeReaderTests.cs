@@ -103,6 +103,7 @@ namespace Barcodes.Tests
 			Assert.Equal(SymbolOrientation.Vertical, reader.Zones[1].ScanOrientation);
 		}
 
+		// Linear symbols go through the complex-linear recognition, line by line; one symbol spans several strips.
 		[Fact]
 		public void TryHarderReadsTheZoomedImageAndGivesZonesInImagePixels()
 		{
