@@ -132,15 +132,16 @@ namespace Infragistics.Controls.Barcodes
             for (int i = 0; i < resultData.Length; i++)
             {
                 resultData[i] = new Color[width * 2];
-                // For row 0 tmpRow is -0.5, row is -1 and dy is 0.5.
+                // The cast truncates toward zero, so for row 0 tmpRow is -0.5, row is 0 and dy is
+                // -0.5.
                 double tmpRow = i * yFactor - 0.5;
-                int row = (int)Math.Floor(tmpRow);
+                int row = (int)tmpRow;
                 double dy = tmpRow - row;
 
                 for (int j = 0; j < resultData[0].Length; j++)
                 {
                     double tmpCol = j * xFactor - 0.5;
-                    int col = (int)Math.Floor(tmpCol);
+                    int col = (int)tmpCol;
                     double dx = tmpCol - col;
 
                     double rChannel = 0.0;
