@@ -18,29 +18,6 @@ namespace Infragistics.Controls.Charts
 			this.DefaultStyleKey = typeof(BulletGraphTickMarkGroup);
 		}
 
-		#region TickMarkStyle Property
-		/// <summary>
-		/// Identifies the <see cref="TickMarkStyle"/> dependency property.
-		/// </summary>
-		public static readonly DependencyProperty TickMarkStyleProperty = DependencyProperty.Register("TickMarkStyle",
-		typeof(Style), typeof(BulletGraphTickMarkGroup), new PropertyMetadata(null, OnTickMarkPropertyChanged));
-
-		/// <summary>
-		/// Gets or sets the style given to each tick mark.
-		/// </summary>
-		public Style TickMarkStyle
-		{
-			get
-			{
-				return (Style)this.GetValue(TickMarkStyleProperty);
-			}
-			set
-			{
-				this.SetValue(TickMarkStyleProperty, value);
-			}
-		}
-		#endregion // TickMarkStyle
-
 		#region Length Property
 		/// <summary>
 		/// Identifies the <see cref="Length"/> dependency property.
@@ -133,10 +110,6 @@ namespace Infragistics.Controls.Charts
 			{
 				BulletGraphTickMark tickMark = new BulletGraphTickMark();
 				tickMark.Value = value;
-				if (this.TickMarkStyle != null)
-				{
-					tickMark.Style = this.TickMarkStyle;
-				}
 				tickMark.Stroke = this.Stroke;
 				tickMark.Width = this.Thickness;
 				tickMark.Height = this.Length;

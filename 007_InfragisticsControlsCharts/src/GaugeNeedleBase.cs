@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using System.Windows.Media;
 
 namespace Infragistics.Controls.Charts
 {
@@ -117,52 +116,6 @@ namespace Infragistics.Controls.Charts
 			}
 		}
 		#endregion // StartExtent / EndExtent
-
-		#region Stroke Property
-		/// <summary>
-		/// Identifies the <see cref="Stroke"/> dependency property.
-		/// </summary>
-		public static readonly DependencyProperty StrokeProperty = DependencyProperty.Register("Stroke",
-		typeof(Brush), typeof(GaugeNeedleBase), new PropertyMetadata(null));
-
-		/// <summary>
-		/// Gets or sets the outline of the needle.
-		/// </summary>
-		public Brush Stroke
-		{
-			get
-			{
-				return (Brush)this.GetValue(StrokeProperty);
-			}
-			set
-			{
-				this.SetValue(StrokeProperty, value);
-			}
-		}
-		#endregion // Stroke
-
-		#region AllowDrag Property
-		/// <summary>
-		/// Identifies the <see cref="AllowDrag"/> dependency property.
-		/// </summary>
-		public static readonly DependencyProperty AllowDragProperty = DependencyProperty.Register("AllowDrag",
-		typeof(bool), typeof(GaugeNeedleBase), new PropertyMetadata(false));
-
-		/// <summary>
-		/// Gets or sets whether the user may drag the needle.
-		/// </summary>
-		public bool AllowDrag
-		{
-			get
-			{
-				return (bool)this.GetValue(AllowDragProperty);
-			}
-			set
-			{
-				this.SetValue(AllowDragProperty, value);
-			}
-		}
-		#endregion // AllowDrag
 
 		#region Methods
 		/// <summary>

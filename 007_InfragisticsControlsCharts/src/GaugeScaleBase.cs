@@ -201,8 +201,7 @@ namespace Infragistics.Controls.Charts
 		/// <returns>The position.</returns>
 		public virtual double Map(double value)
 		{
-			double range = this.ScaleEnd - this.ScaleStart;
-			double fraction = range == 0 ? 0.5 : (value - this.ScaleStart) / range;
+			double fraction = (value - this.ScaleStart) / (this.ScaleEnd - this.ScaleStart);
 			// Vertical scales grow upward, so their start is at the bottom; reversing swaps the ends.
 			if ((this.Orientation == Orientation.Vertical) != this.IsReversed)
 			{
@@ -255,7 +254,7 @@ namespace Infragistics.Controls.Charts
 		internal static void ScaleLoop(double interval, double postInitial, double preTerminal, double start, double end, double actualInterval, Action<double> action)
 		{
 			double step = interval > 0 ? interval : actualInterval;
-			if (!(step > 0) || double.IsInfinity(step))
+			if (!(step > 0))
 			{
 				return;
 			}

@@ -7,7 +7,6 @@ namespace Infragistics.Controls.Charts
 	/// <summary>
 	/// A group of tick marks drawn at each interval of a <see cref="LinearGaugeScale"/>.
 	/// </summary>
-	[StyleTypedProperty(Property = "TickMarkStyle", StyleTargetType = typeof(LinearGaugeTickMark))]
 	public class LinearGaugeTickMarkGroup : GaugeTickMarkGroupBase, IHaveZIndex
 	{
 		/// <summary>
@@ -92,44 +91,6 @@ namespace Infragistics.Controls.Charts
 			set { this.SetValue(EndExtentProperty, value); }
 		}
 
-		/// <summary>
-		/// Identifies the <see cref="PreTerminal"/> dependency property.
-		/// </summary>
-		public static readonly DependencyProperty PreTerminalProperty = DependencyProperty.Register("PreTerminal", typeof(double), typeof(LinearGaugeTickMarkGroup), new PropertyMetadata(0.0, HandlePropertyChanged));
-		/// <summary>
-		/// Gets or sets the distance between the end of the scale and the last tick mark.
-		/// </summary>
-		public double PreTerminal
-		{
-			get { return (double)this.GetValue(PreTerminalProperty); }
-			set { this.SetValue(PreTerminalProperty, value); }
-		}
-
-		/// <summary>
-		/// Identifies the <see cref="PostInitial"/> dependency property.
-		/// </summary>
-		public static readonly DependencyProperty PostInitialProperty = DependencyProperty.Register("PostInitial", typeof(double), typeof(LinearGaugeTickMarkGroup), new PropertyMetadata(0.0, HandlePropertyChanged));
-		/// <summary>
-		/// Gets or sets the distance between the start of the scale and the first tick mark.
-		/// </summary>
-		public double PostInitial
-		{
-			get { return (double)this.GetValue(PostInitialProperty); }
-			set { this.SetValue(PostInitialProperty, value); }
-		}
-
-		/// <summary>
-		/// Identifies the <see cref="TickMarkStyle"/> dependency property.
-		/// </summary>
-		public static readonly DependencyProperty TickMarkStyleProperty = DependencyProperty.Register("TickMarkStyle", typeof(Style), typeof(LinearGaugeTickMarkGroup), new PropertyMetadata(null, HandlePropertyChanged));
-		/// <summary>
-		/// Gets or sets the style of the tick marks.
-		/// </summary>
-		public Style TickMarkStyle
-		{
-			get { return (Style)this.GetValue(TickMarkStyleProperty); }
-			set { this.SetValue(TickMarkStyleProperty, value); }
-		}
 		#endregion // Properties
 
 		/// <summary>
@@ -149,14 +110,10 @@ namespace Infragistics.Controls.Charts
 			double breadth = this.Scale.Breadth;
 			double start = breadth * this.StartExtent;
 			double end = breadth * this.EndExtent;
-			this.Scale.ScaleLoop(this.Interval, this.PostInitial, this.PreTerminal, (currentValue) =>
+			this.Scale.ScaleLoop(this.Interval, 0, 0, (currentValue) =>
 			{
 				LinearGaugeTickMark tickMark = new LinearGaugeTickMark();
 				tickMark.Value = currentValue;
-				if (this.TickMarkStyle != null)
-				{
-					tickMark.Style = this.TickMarkStyle;
-				}
 				if (this.Stroke != null)
 				{
 					tickMark.Stroke = this.Stroke;

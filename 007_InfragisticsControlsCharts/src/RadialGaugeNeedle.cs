@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Automation.Peers;
-using System.Windows.Media;
 using Infragistics.Controls.Charts.AutomationPeers;
 
 namespace Infragistics.Controls.Charts
@@ -91,31 +90,6 @@ namespace Infragistics.Controls.Charts
 			set { this.SetValue(InverseBrushRotationProperty, value); }
 		}
 
-		/// <summary>
-		/// Identifies the <see cref="Stroke"/> dependency property.
-		/// </summary>
-		public static readonly DependencyProperty StrokeProperty = DependencyProperty.Register("Stroke", typeof(Brush), typeof(RadialGaugeNeedle), new PropertyMetadata(null));
-		/// <summary>
-		/// Gets or sets the outline of the needle.
-		/// </summary>
-		public Brush Stroke
-		{
-			get { return (Brush)this.GetValue(StrokeProperty); }
-			set { this.SetValue(StrokeProperty, value); }
-		}
-
-		/// <summary>
-		/// Identifies the <see cref="StrokeThickness"/> dependency property.
-		/// </summary>
-		public static readonly DependencyProperty StrokeThicknessProperty = DependencyProperty.Register("StrokeThickness", typeof(double), typeof(RadialGaugeNeedle), new PropertyMetadata(1.0));
-		/// <summary>
-		/// Gets or sets the thickness of the outline of the needle.
-		/// </summary>
-		public double StrokeThickness
-		{
-			get { return (double)this.GetValue(StrokeThicknessProperty); }
-			set { this.SetValue(StrokeThicknessProperty, value); }
-		}
 		#endregion // Properties
 
 		/// <summary>

@@ -107,19 +107,6 @@ namespace Infragistics.Controls.Charts
 		}
 
 		/// <summary>
-		/// Identifies the <see cref="Stroke"/> dependency property.
-		/// </summary>
-		public static readonly DependencyProperty StrokeProperty = DependencyProperty.Register("Stroke", typeof(Brush), typeof(RadialGaugeRange), new PropertyMetadata(null));
-		/// <summary>
-		/// Gets or sets the outline of the range.
-		/// </summary>
-		public Brush Stroke
-		{
-			get { return (Brush)this.GetValue(StrokeProperty); }
-			set { this.SetValue(StrokeProperty, value); }
-		}
-
-		/// <summary>
 		/// Identifies the <see cref="ZIndex"/> dependency property.
 		/// </summary>
 		public static readonly DependencyProperty ZIndexProperty = DependencyProperty.Register("ZIndex", typeof(int), typeof(RadialGaugeRange), new PropertyMetadata(0));

@@ -9,7 +9,6 @@ namespace Infragistics.Controls.Charts
 	/// A group of tick marks drawn at each interval of a <see cref="RadialGaugeScale"/>.
 	/// </summary>
 	[TemplatePart(Name = RootElementName, Type = typeof(ContentPresenter))]
-	[StyleTypedProperty(Property = "TickMarkStyle", StyleTargetType = typeof(RadialGaugeTickMark))]
 	public class RadialGaugeTickMarkGroup : RadialGaugeScaleElement
 	{
 		private const string RootElementName = "RootElement";
@@ -68,71 +67,6 @@ namespace Infragistics.Controls.Charts
 			set { this.SetValue(IntervalProperty, value); }
 		}
 
-		/// <summary>
-		/// Identifies the <see cref="Stroke"/> dependency property.
-		/// </summary>
-		public static readonly DependencyProperty StrokeProperty = DependencyProperty.Register("Stroke", typeof(Brush), typeof(RadialGaugeTickMarkGroup), new PropertyMetadata(null, HandlePropertyChanged));
-		/// <summary>
-		/// Gets or sets the brush of the tick marks.
-		/// </summary>
-		public Brush Stroke
-		{
-			get { return (Brush)this.GetValue(StrokeProperty); }
-			set { this.SetValue(StrokeProperty, value); }
-		}
-
-		/// <summary>
-		/// Identifies the <see cref="PostInitial"/> dependency property.
-		/// </summary>
-		public static readonly DependencyProperty PostInitialProperty = DependencyProperty.Register("PostInitial", typeof(double), typeof(RadialGaugeTickMarkGroup), new PropertyMetadata(0.0, HandlePropertyChanged));
-		/// <summary>
-		/// Gets or sets the distance between the start of the scale and the first tick mark.
-		/// </summary>
-		public double PostInitial
-		{
-			get { return (double)this.GetValue(PostInitialProperty); }
-			set { this.SetValue(PostInitialProperty, value); }
-		}
-
-		/// <summary>
-		/// Identifies the <see cref="PreTerminal"/> dependency property.
-		/// </summary>
-		public static readonly DependencyProperty PreTerminalProperty = DependencyProperty.Register("PreTerminal", typeof(double), typeof(RadialGaugeTickMarkGroup), new PropertyMetadata(0.0, HandlePropertyChanged));
-		/// <summary>
-		/// Gets or sets the distance between the end of the scale and the last tick mark.
-		/// </summary>
-		public double PreTerminal
-		{
-			get { return (double)this.GetValue(PreTerminalProperty); }
-			set { this.SetValue(PreTerminalProperty, value); }
-		}
-
-		/// <summary>
-		/// Identifies the <see cref="TickMarkStyle"/> dependency property.
-		/// </summary>
-		public static readonly DependencyProperty TickMarkStyleProperty = DependencyProperty.Register("TickMarkStyle", typeof(Style), typeof(RadialGaugeTickMarkGroup), new PropertyMetadata(null, HandlePropertyChanged));
-		/// <summary>
-		/// Gets or sets the style of the tick marks.
-		/// </summary>
-		public Style TickMarkStyle
-		{
-			get { return (Style)this.GetValue(TickMarkStyleProperty); }
-			set { this.SetValue(TickMarkStyleProperty, value); }
-		}
-
-		/// <summary>
-		/// Identifies the <see cref="InverseBrushRotation"/> dependency property.
-		/// </summary>
-		public static readonly DependencyProperty InverseBrushRotationProperty = DependencyProperty.Register("InverseBrushRotation", typeof(bool), typeof(RadialGaugeTickMarkGroup), new PropertyMetadata(false, HandlePropertyChanged));
-		/// <summary>
-		/// Gets or sets whether each tick mark's brush turns against the tick mark, so that it keeps its direction.
-		/// </summary>
-		public bool InverseBrushRotation
-		{
-			get { return (bool)this.GetValue(InverseBrushRotationProperty); }
-			set { this.SetValue(InverseBrushRotationProperty, value); }
-		}
-
 		private ContentPresenter RootElement { get; set; }
 		#endregion // Properties
 
@@ -167,23 +101,10 @@ namespace Infragistics.Controls.Charts
 			double radius = this.ActualWidth / 2;
 			double startX = radius + radius * this.StartExtent;
 			double endX = radius + radius * this.EndExtent;
-			this.Scale.ScaleLoop(this.Interval, this.PostInitial, this.PreTerminal, (currentValue) =>
+			this.Scale.ScaleLoop(this.Interval, 0, 0, (currentValue) =>
 			{
 				RadialGaugeTickMark tickMark = new RadialGaugeTickMark();
-				if (this.TickMarkStyle != null)
-				{
-					tickMark.Style = this.TickMarkStyle;
-				}
 				double angle = this.Scale.Map(currentValue);
-				if (this.Stroke != null)
-				{
-					tickMark.Stroke = this.InverseBrushRotation ? BrushUtil.Duplicate(this.Stroke) : this.Stroke;
-					if (this.InverseBrushRotation)
-					{
-						tickMark.Stroke.RelativeTransform = new RotateTransform() { Angle = -angle, CenterX = .5, CenterY = .5 };
-					}
-				}
-
 				tickMark.Width = Math.Max(0, endX - startX);
 				// Turned about the centre, which lies radius - startX to the left of the tick mark's origin.
 				tickMark.RenderTransform = new RotateTransform() { Angle = angle, CenterX = radius - startX, CenterY = 0 };

@@ -32,166 +32,116 @@ namespace Infragistics.Controls.Charts
 		}
 		#endregion //Constructor
 
-	#region Public Properties
+		#region Public Properties
 
-	#region Text
+		#region Text
 
-	/// <summary>
-	/// Identifies the Text dependency property
-	/// </summary>
-	public static readonly DependencyProperty TextProperty = DependencyProperty.Register("Text",
-		typeof(string), typeof(XamSegmentedDisplay), new PropertyMetadata(null, OnDigitsPropertyChanged));
+		/// <summary>
+		/// Identifies the Text dependency property
+		/// </summary>
+		public static readonly DependencyProperty TextProperty = DependencyProperty.Register("Text",
+			typeof(string), typeof(XamSegmentedDisplay), new PropertyMetadata(null, OnDigitsPropertyChanged));
 
-	/// <summary>
-	/// Gets or sets the text shown, one digit per character; '.' and ':' light the point or colon after the digit before them.
-	/// </summary>
-	public string Text
-	{
-		get
+		/// <summary>
+		/// Gets or sets the text shown, one digit per character; '.' and ':' light the point or colon after the digit before them.
+		/// </summary>
+		public string Text
 		{
-			return (string)this.GetValue(XamSegmentedDisplay.TextProperty);
+			get
+			{
+				return (string)this.GetValue(XamSegmentedDisplay.TextProperty);
+			}
+			set
+			{
+				this.SetValue(XamSegmentedDisplay.TextProperty, value);
+			}
 		}
-		set
+
+		#endregion //Text
+
+		#region SegmentMode
+
+		/// <summary>
+		/// Identifies the SegmentMode dependency property
+		/// </summary>
+		public static readonly DependencyProperty SegmentModeProperty = DependencyProperty.Register("SegmentMode",
+			typeof(SegmentMode), typeof(XamSegmentedDisplay), new PropertyMetadata(SegmentMode.SevenSegment, OnDigitsPropertyChanged));
+
+		/// <summary>
+		/// Gets or sets whether seven or fourteen segment digits are shown.
+		/// </summary>
+		public SegmentMode SegmentMode
 		{
-			this.SetValue(XamSegmentedDisplay.TextProperty, value);
+			get
+			{
+				return (SegmentMode)this.GetValue(XamSegmentedDisplay.SegmentModeProperty);
+			}
+			set
+			{
+				this.SetValue(XamSegmentedDisplay.SegmentModeProperty, value);
+			}
 		}
-	}
 
-	#endregion //Text
+		#endregion //SegmentMode
 
-	#region SegmentMode
+		#region TextForeground
 
-	/// <summary>
-	/// Identifies the SegmentMode dependency property
-	/// </summary>
-	public static readonly DependencyProperty SegmentModeProperty = DependencyProperty.Register("SegmentMode",
-		typeof(SegmentMode), typeof(XamSegmentedDisplay), new PropertyMetadata(SegmentMode.SevenSegment, OnDigitsPropertyChanged));
+		/// <summary>
+		/// Identifies the TextForeground dependency property
+		/// </summary>
+		public static readonly DependencyProperty TextForegroundProperty = DependencyProperty.Register("TextForeground",
+			typeof(Brush), typeof(XamSegmentedDisplay), new PropertyMetadata(null, OnDigitsPropertyChanged));
 
-	/// <summary>
-	/// Gets or sets whether seven or fourteen segment digits are shown.
-	/// </summary>
-	public SegmentMode SegmentMode
-	{
-		get
+		/// <summary>
+		/// Gets or sets the brush of the lit segments.
+		/// </summary>
+		public Brush TextForeground
 		{
-			return (SegmentMode)this.GetValue(XamSegmentedDisplay.SegmentModeProperty);
+			get
+			{
+				return (Brush)this.GetValue(XamSegmentedDisplay.TextForegroundProperty);
+			}
+			set
+			{
+				this.SetValue(XamSegmentedDisplay.TextForegroundProperty, value);
+			}
 		}
-		set
+
+		#endregion //TextForeground
+
+		#region TextForegroundUnlit
+
+		/// <summary>
+		/// Identifies the TextForegroundUnlit dependency property
+		/// </summary>
+		public static readonly DependencyProperty TextForegroundUnlitProperty = DependencyProperty.Register("TextForegroundUnlit",
+			typeof(Brush), typeof(XamSegmentedDisplay), new PropertyMetadata(null, OnDigitsPropertyChanged));
+
+		/// <summary>
+		/// Gets or sets the brush of the unlit segments.
+		/// </summary>
+		public Brush TextForegroundUnlit
 		{
-			this.SetValue(XamSegmentedDisplay.SegmentModeProperty, value);
+			get
+			{
+				return (Brush)this.GetValue(XamSegmentedDisplay.TextForegroundUnlitProperty);
+			}
+			set
+			{
+				this.SetValue(XamSegmentedDisplay.TextForegroundUnlitProperty, value);
+			}
 		}
-	}
 
-	#endregion //SegmentMode
+		#endregion //TextForegroundUnlit
 
-	#region Digits
-
-	/// <summary>
-	/// Identifies the Digits dependency property
-	/// </summary>
-	public static readonly DependencyProperty DigitsProperty = DependencyProperty.Register("Digits",
-		typeof(int), typeof(XamSegmentedDisplay), new PropertyMetadata(0, OnDigitsPropertyChanged));
-
-	/// <summary>
-	/// Gets or sets the least number of digits shown; a shorter text is padded with blank digits on the left.
-	/// </summary>
-	public int Digits
-	{
-		get
+		private static void OnDigitsPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
-			return (int)this.GetValue(XamSegmentedDisplay.DigitsProperty);
+			XamSegmentedDisplay instance = (XamSegmentedDisplay)d;
+			instance.BuildDigits();
+			instance.OnPropertyChanged(e.Property.Name);
 		}
-		set
-		{
-			this.SetValue(XamSegmentedDisplay.DigitsProperty, value);
-		}
-	}
 
-	#endregion //Digits
-
-	#region TextForeground
-
-	/// <summary>
-	/// Identifies the TextForeground dependency property
-	/// </summary>
-	public static readonly DependencyProperty TextForegroundProperty = DependencyProperty.Register("TextForeground",
-		typeof(Brush), typeof(XamSegmentedDisplay), new PropertyMetadata(null, OnDigitsPropertyChanged));
-
-	/// <summary>
-	/// Gets or sets the brush of the lit segments.
-	/// </summary>
-	public Brush TextForeground
-	{
-		get
-		{
-			return (Brush)this.GetValue(XamSegmentedDisplay.TextForegroundProperty);
-		}
-		set
-		{
-			this.SetValue(XamSegmentedDisplay.TextForegroundProperty, value);
-		}
-	}
-
-	#endregion //TextForeground
-
-	#region TextForegroundUnlit
-
-	/// <summary>
-	/// Identifies the TextForegroundUnlit dependency property
-	/// </summary>
-	public static readonly DependencyProperty TextForegroundUnlitProperty = DependencyProperty.Register("TextForegroundUnlit",
-		typeof(Brush), typeof(XamSegmentedDisplay), new PropertyMetadata(null, OnDigitsPropertyChanged));
-
-	/// <summary>
-	/// Gets or sets the brush of the unlit segments.
-	/// </summary>
-	public Brush TextForegroundUnlit
-	{
-		get
-		{
-			return (Brush)this.GetValue(XamSegmentedDisplay.TextForegroundUnlitProperty);
-		}
-		set
-		{
-			this.SetValue(XamSegmentedDisplay.TextForegroundUnlitProperty, value);
-		}
-	}
-
-	#endregion //TextForegroundUnlit
-
-	#region DigitStyle
-
-	/// <summary>
-	/// Identifies the DigitStyle dependency property
-	/// </summary>
-	public static readonly DependencyProperty DigitStyleProperty = DependencyProperty.Register("DigitStyle",
-		typeof(Style), typeof(XamSegmentedDisplay), new PropertyMetadata(null, OnDigitsPropertyChanged));
-
-	/// <summary>
-	/// Gets or sets the style given to each digit.
-	/// </summary>
-	public Style DigitStyle
-	{
-		get
-		{
-			return (Style)this.GetValue(XamSegmentedDisplay.DigitStyleProperty);
-		}
-		set
-		{
-			this.SetValue(XamSegmentedDisplay.DigitStyleProperty, value);
-		}
-	}
-
-	#endregion //DigitStyle
-
-	private static void OnDigitsPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
-	{
-		XamSegmentedDisplay instance = (XamSegmentedDisplay)d;
-		instance.BuildDigits();
-		instance.OnPropertyChanged(e.Property.Name);
-	}
-
-	#endregion //Public Properties
+		#endregion //Public Properties
 
 		#region RootElement
 		internal Panel RootElement
@@ -277,11 +227,6 @@ namespace Infragistics.Controls.Charts
 				}
 			}
 
-			while (digits.Count < this.Digits)
-			{
-				digits.Insert(0, this.CreateDigit(' '));
-			}
-
 			this.RootElement.Children.Clear();
 			foreach (SegmentedDigit digit in digits)
 			{
@@ -301,10 +246,6 @@ namespace Infragistics.Controls.Charts
 				digit = new SevenSegmentDigit();
 			}
 
-			if (this.DigitStyle != null)
-			{
-				digit.Style = this.DigitStyle;
-			}
 			digit.Value = value;
 			digit.TextForeground = this.TextForeground;
 			digit.TextForegroundUnlit = this.TextForegroundUnlit;

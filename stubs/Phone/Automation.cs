@@ -21,11 +21,6 @@ namespace System.Windows.Automation.Peers
 
 		public virtual object GetPattern(PatternInterface patternInterface) { return null; }
 
-		public string GetName() { return this.GetNameCore(); }
-		public string GetClassName() { return this.GetClassNameCore(); }
-		public AutomationControlType GetAutomationControlType() { return this.GetAutomationControlTypeCore(); }
-		public List<AutomationPeer> GetChildren() { return this.GetChildrenCore(); }
-
 		protected virtual string GetNameCore() { return string.Empty; }
 		protected virtual string GetClassNameCore() { return string.Empty; }
 		protected virtual AutomationControlType GetAutomationControlTypeCore() { return AutomationControlType.Custom; }
@@ -36,9 +31,7 @@ namespace System.Windows.Automation.Peers
 	{
 		private static readonly ConditionalWeakTable<UIElement, AutomationPeer> Peers = new ConditionalWeakTable<UIElement, AutomationPeer>();
 
-		public FrameworkElementAutomationPeer(FrameworkElement owner) { this.Owner = owner; }
-
-		public UIElement Owner { get; private set; }
+		public FrameworkElementAutomationPeer(FrameworkElement owner) { }
 
 		/// <summary>The peer the element created before, or null.</summary>
 		public static AutomationPeer FromElement(UIElement element)
@@ -57,9 +50,6 @@ namespace System.Windows.Automation.Peers
 			}
 			return peer;
 		}
-
-		protected override string GetNameCore() { return (this.Owner as FrameworkElement)?.Name ?? string.Empty; }
-		protected override string GetClassNameCore() { return this.Owner.GetType().Name; }
 	}
 }
 
