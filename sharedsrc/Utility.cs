@@ -1,6 +1,5 @@
 using System;
 using System.Net.Http;
-using System.Threading.Tasks;
 using Microsoft.Windows.Design.Metadata;
 
 /// <summary>
@@ -14,45 +13,22 @@ internal static class Utility
 	/// </summary>
 	public const string NoticeAddressSetting = "DESIGN_USAGE_NOTICE_ADDRESS";
 
-	/// <summary>Posts the notice's fields, form-encoded, to the address in the setting; a notice that cannot be delivered is dropped.</summary>
+	/// <summary>Posts the notice's fields, form-encoded, to the address in the setting.</summary>
 	public static void SendWebRequest(RequestData data)
 	{
 		string address = Environment.GetEnvironmentVariable(NoticeAddressSetting);
 		if (string.IsNullOrEmpty(address))
 			return;
 
-		try
-		{
-			using (var client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) })
-			using (var request = new HttpRequestMessage(HttpMethod.Post, address) { Content = new FormUrlEncodedContent(data.ToFields()) })
-				client.Send(request).Dispose();
-		}
-		catch (HttpRequestException)
-		{
-		}
-		catch (TaskCanceledException)
-		{
-		}
+		using (var client = new HttpClient())
+			client.Send(new HttpRequestMessage(HttpMethod.Post, address) { Content = new FormUrlEncodedContent(data.ToFields()) }).Dispose();
 	}
 
-	/// <summary>Marks a type for usage telemetry: the notice to send when the designer uses the type.</summary>
+	/// <summary>
+	///   Marks a type for the designer's usage telemetry. The designer stand-in reads no such mark, so nothing is
+	///   added.
+	/// </summary>
 	public static void AddTelemetryAttributes(AttributeTableBuilder builder, Type type)
 	{
-		if (type == null)
-			return;
-
-		builder.AddCustomAttributes(type, new TelemetryAttribute(new RequestData(type.Assembly, "Use " + type.Name)));
-	}
-
-	/// <summary>The usage notice that belongs to a tracked type.</summary>
-	[AttributeUsage(AttributeTargets.Class)]
-	internal sealed class TelemetryAttribute : Attribute
-	{
-		public TelemetryAttribute(RequestData data)
-		{
-			this.Data = data;
-		}
-
-		public RequestData Data { get; private set; }
 	}
 }
