@@ -40,15 +40,7 @@ namespace Microsoft.Windows.Design.Metadata
 
 		public AttributeTable CreateTable()
 		{
-			var copy = new Dictionary<Type, Dictionary<string, List<Attribute>>>();
-			foreach (var type in this.entries)
-			{
-				var members = new Dictionary<string, List<Attribute>>();
-				foreach (var member in type.Value)
-					members.Add(member.Key, new List<Attribute>(member.Value));
-				copy.Add(type.Key, members);
-			}
-			return new AttributeTable(copy);
+			return new AttributeTable(this.entries);
 		}
 
 		private void Add(Type type, string memberName, Attribute[] attributes)
