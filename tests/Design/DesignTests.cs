@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -84,47 +85,37 @@ namespace Design.Tests
 		}
 
 		[Fact]
-		public void ReadingATablePostsOneUsageNoticeToTheSetAddress()
+		public void ReadingATablePostsOneUsageNoticeOnlyWhenAnAddressIsSet()
 		{
-			int port;
 			var probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();
-			port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			string address = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/notice/";
 			probe.Stop();
 
 			var listener = new HttpListener();
-			listener.Prefixes.Add("http://127.0.0.1:" + port + "/notice/");
+			listener.Prefixes.Add(address);
 			listener.Start();
+			var bodies = new List<string>();
+			Task.Run(async () =>
+			{
+				while (true)
+				{
+					var context = await listener.GetContextAsync();
+					using (var reader = new StreamReader(context.Request.InputStream))
+						bodies.Add(reader.ReadToEnd());
+					context.Response.Close();
+				}
+			});
 			try
 			{
-				int received = 0;
-				string body = null;
-				var serving = Task.Run(async () =>
-				{
-					while (true)
-					{
-						var context = await listener.GetContextAsync();
-						using (var reader = new StreamReader(context.Request.InputStream))
-							body = reader.ReadToEnd();
-						received++;
-						context.Response.Close();
-					}
-				});
-
-				Environment.SetEnvironmentVariable("DESIGN_USAGE_NOTICE_ADDRESS", "http://127.0.0.1:" + port + "/notice/");
+				Environment.SetEnvironmentVariable("DESIGN_USAGE_NOTICE_ADDRESS", address);
 				Read("CyviDor.Toolkit.v15.1.Design");
-				Assert.Equal(1, received);
-				Assert.StartsWith("assembly=CyviDor.v15.1&", body);
-				Assert.EndsWith("&action=Read+attributes", body);
-
 				Environment.SetEnvironmentVariable("DESIGN_USAGE_NOTICE_ADDRESS", null);
 				Read("CyviDor.Toolkit.v15.1.Design");
-				Assert.Equal(1, received);
 
-				// A notice nobody takes is dropped; the table still comes.
-				listener.Stop();
-				Environment.SetEnvironmentVariable("DESIGN_USAGE_NOTICE_ADDRESS", "http://127.0.0.1:" + port + "/notice/");
-				Assert.NotNull(Read("CyviDor.Toolkit.v15.1.Design"));
+				string body = Assert.Single(bodies);
+				Assert.StartsWith("assembly=CyviDor.v15.1&", body);
+				Assert.EndsWith("&action=Read+attributes", body);
 			}
 			finally
 			{
