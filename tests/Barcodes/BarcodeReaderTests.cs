@@ -79,10 +79,10 @@ namespace Barcodes.Tests
 			reader.Decode(bitmap);
 			Assert.Equal(new[] { "5901234123457" }, reader.ScanDataValue);
 
-			reader = new BarcodeReader { SymbologyTypes = Symbology.Linear, MaxNumberOfSymbolsToRead = 1 };
+			reader = new BarcodeReader { MaxNumberOfSymbolsToRead = 2 };
 			reader.Decode(bitmap);
-			Assert.Equal(new[] { "CODE-128 ok" }, reader.ScanDataValue);
-			Assert.Single(reader.Zones);
+			Assert.Equal(new[] { "QR in a bitmap", "CODE-128 ok" }, reader.ScanDataValue);
+			Assert.Equal(2, reader.Zones.Count);
 		}
 
 		[Fact]
