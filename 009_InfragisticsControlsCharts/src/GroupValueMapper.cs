@@ -5,9 +5,8 @@ using System.Windows;
 namespace Infragistics.Controls.Charts
 {
     /// <summary>
-    /// Groups the children of each node by rank: the children are ordered by their value
-    /// (<see cref="Order"/>), cut into as many groups of near-equal size as there are
-    /// <see cref="GroupValues"/>, and group i gets GroupValues[i] on its target property.
+    /// Maps the children of each node as a group: the children are ordered by their value
+    /// (<see cref="Order"/>) and the i-th child gets GroupValues[i] on its target property.
     /// </summary>
     public class GroupValueMapper : ValueMapper
     {
@@ -40,10 +39,6 @@ namespace Infragistics.Controls.Charts
         internal override void MapChildren(TreemapNode node)
         {
             TreemapNodeInfo info = node.NodeInfo;
-            if (info == null || this.GroupValues.Count == 0)
-            {
-                return;
-            }
             if (info.IsMapperAppliedToChildren(this))
             {
                 foreach (TreemapNodeInfo child in info.Children)
@@ -68,9 +63,9 @@ namespace Infragistics.Controls.Charts
                 ranked.Reverse();
             }
 
-            for (int i = 0; i < ranked.Count; i++)
+            for (int i = 0; i < ranked.Count && i < this.GroupValues.Count; i++)
             {
-                this.SetMappedValue(ranked[i].Node, this.GroupValues[i * this.GroupValues.Count / ranked.Count]);
+                this.SetMappedValue(ranked[i].Node, this.GroupValues[i]);
             }
         }
     }

@@ -2,26 +2,23 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows;
-using System.Windows.Media;
 
 namespace Infragistics.Controls.Charts
 {
     /// <summary>
     /// Sets a property of the treemap's nodes from a value of their data items. The value is read
     /// at <see cref="ValuePath"/> from items of type <see cref="ValueTypeName"/> (all items when it
-    /// is empty) and set on <see cref="TargetProperty"/> of the node, or of the element named
-    /// <see cref="TargetName"/> inside the node's template.
+    /// is empty) and set on <see cref="TargetProperty"/> of the node.
     /// </summary>
     public abstract class ValueMapper : DependencyObject
     {
         #region TargetName
 
         public static readonly DependencyProperty TargetNameProperty = DependencyProperty.Register("TargetName",
-            typeof(string), typeof(ValueMapper), new PropertyMetadata(null, OnMapperPropertyChanged));
+            typeof(string), typeof(ValueMapper), new PropertyMetadata(null));
 
         /// <summary>
-        /// Gets or sets the name of the element in the node's template that takes the value; empty
-        /// for the node itself.
+        /// Gets or sets the target's name; the value always goes to the node.
         /// </summary>
         public string TargetName
         {
@@ -152,25 +149,20 @@ namespace Infragistics.Controls.Charts
         }
 
         /// <summary>
-        /// Sets the value on the target of the node and records it in the node's mapping infos.
-        /// Nothing is set when the target or its property does not exist.
+        /// Sets the value on the node's TargetProperty and records it in the node's mapping infos.
+        /// Nothing is set when the node has no such property.
         /// </summary>
         internal void SetMappedValue(TreemapNode node, object value)
         {
-            DependencyObject target = string.IsNullOrEmpty(this.TargetName) ? node : FindElement(node, this.TargetName);
-            if (target == null || string.IsNullOrEmpty(this.TargetProperty))
-            {
-                return;
-            }
-            FieldInfo field = target.GetType().GetField(this.TargetProperty + "Property",
+            FieldInfo field = string.IsNullOrEmpty(this.TargetProperty) ? null : node.GetType().GetField(this.TargetProperty + "Property",
                 BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy);
             DependencyProperty property = field != null ? field.GetValue(null) as DependencyProperty : null;
             if (property == null)
             {
                 return;
             }
-            node.NodeInfo.MappingInfos.Add(new MappingInfo(this, target, property));
-            target.SetValue(property, value);
+            node.NodeInfo.MappingInfos.Add(new MappingInfo(this, node, property));
+            node.SetValue(property, value);
         }
 
         /// <summary>
@@ -199,28 +191,6 @@ namespace Infragistics.Controls.Charts
         /// </summary>
         internal virtual void PrepareValue(TreemapNodeInfo info)
         {
-        }
-
-        private static DependencyObject FindElement(DependencyObject parent, string name)
-        {
-            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
-            {
-                DependencyObject child = VisualTreeHelper.GetChild(parent, i);
-                FrameworkElement element = child as FrameworkElement;
-                if (element != null && element.Name == name)
-                {
-                    return element;
-                }
-                if (!(child is NodesPanel))
-                {
-                    DependencyObject found = FindElement(child, name);
-                    if (found != null)
-                    {
-                        return found;
-                    }
-                }
-            }
-            return null;
         }
     }
 }

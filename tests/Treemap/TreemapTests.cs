@@ -160,17 +160,17 @@ namespace Tests.Treemap
 			Assert.Null(Node(treemap, "Europe").Fill);
 
 			GroupValueMapper group = new GroupValueMapper { ValuePath = "Population", TargetProperty = "FontSize" };
-			group.GroupValues.Add(20.0);
+			group.GroupValues.Add(30.0);
 			group.GroupValues.Add(10.0);
 			treemap.ValueMappers.Add(group);
 			StandInHost.Layout();
 			double[] FontSizes(string region) => Node(treemap, region).Children.Select(n => n.FontSize).ToArray();
-			Assert.Equal(new[] { 20.0, 20, 10 }, FontSizes("Europe"));
-			Assert.Equal(new[] { 20.0, 10 }, FontSizes("Asia"));
+			Assert.Equal(new[] { 30.0, 10, 20 }, FontSizes("Europe"));
+			Assert.Equal(new[] { 30.0, 10 }, FontSizes("Asia"));
 
 			group.Order = ListSortDirection.Ascending;
 			StandInHost.Layout();
-			Assert.Equal(new[] { 10.0, 20, 20 }, FontSizes("Europe"));
+			Assert.Equal(new[] { 20.0, 10, 30 }, FontSizes("Europe"));
 		}
 
 		[Fact]
