@@ -20,7 +20,6 @@ namespace Infragistics.Controls.Barcodes
             this.IsZoomed = isZoomed;
             this.ScanDataValue = new List<string>();
             this.ScanDataSymbology = new List<Symbology>();
-            this.ImageData = new ImageData();
         }
 
         internal bool IsZoomed { get; private set; }

@@ -63,11 +63,6 @@ namespace Infragistics.Controls.Barcodes
         public List<DecodedData> Decode(byte[] pixels)
         {
             List<DecodedData> decoded = new List<DecodedData>();
-            if (pixels.Length == 0)
-            {
-                return decoded;
-            }
-
             byte thresh = (byte)((pixels.Min() + pixels.Max()) / 2);
             bool[] black = pixels.Select(p => p <= thresh).ToArray();
             foreach (bool reversed in new[] { false, true })
@@ -117,7 +112,7 @@ namespace Infragistics.Controls.Barcodes
             foreach (KeyValuePair<OneDReader, Symbology> reader in this.readers)
             {
                 Result result = reader.Key.decodeRow(0, row, this.hints);
-                if (result == null || result.ResultPoints == null || result.ResultPoints.Length < 2)
+                if (result == null)
                 {
                     continue;
                 }

@@ -21,7 +21,6 @@ namespace Infragistics.Controls.Barcodes
 
         public TwoDBarcodeDecoderService(Symbology types, int maxSymbols, bool isZoomed)
         {
-            this.SymbologyTypes = types;
             this.MaxSymbols = maxSymbols;
             this.IsZoomed = isZoomed;
             if (isZoomed)
@@ -30,8 +29,6 @@ namespace Infragistics.Controls.Barcodes
             }
         }
 
-        private Symbology SymbologyTypes { get; set; }
-
         private int MaxSymbols { get; set; }
 
         private bool IsZoomed { get; set; }
@@ -39,11 +36,6 @@ namespace Infragistics.Controls.Barcodes
         public List<DecodedData> Decode(byte[][] luminances)
         {
             List<DecodedData> decoded = new List<DecodedData>();
-            if ((this.SymbologyTypes & Symbology.QRCode) == 0)
-            {
-                return decoded;
-            }
-
             int height = luminances.Length;
             int width = luminances[0].Length;
             byte[] plane = new byte[width * height];

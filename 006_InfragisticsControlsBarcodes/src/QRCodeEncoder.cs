@@ -132,10 +132,6 @@ namespace Infragistics.Controls.Barcodes
 			else if (this.Owner.Fnc1Mode == Fnc1Mode.Industry)
 			{
 				string indicator = this.Owner.ApplicationIndicator;
-				if (!IsApplicationIndicatorValid(indicator))
-				{
-					throw new ArgumentException("The application indicator must be a letter or two digits.");
-				}
 				bits.appendBits(GetBits(QRModeIndicator.Fnc1Second), 4);
 				bits.appendBits(indicator.Length == 2 ? int.Parse(indicator) : indicator[0] + 100, 8);
 			}

@@ -10,10 +10,7 @@ namespace Infragistics.Controls.Barcodes
 	{
 		public WidgetModuleAttribute(string name)
 		{
-			this.Name = name;
 		}
-
-		public string Name { get; private set; }
 	}
 
 	/// <summary>
@@ -24,10 +21,7 @@ namespace Infragistics.Controls.Barcodes
 	{
 		public MainWidgetAttribute(string name)
 		{
-			this.Name = name;
 		}
-
-		public string Name { get; private set; }
 	}
 
 	/// <summary>
@@ -38,10 +32,7 @@ namespace Infragistics.Controls.Barcodes
 	{
 		public WidgetDefaultStringAttribute(string value)
 		{
-			this.Value = value;
 		}
-
-		public string Value { get; private set; }
 	}
 
 	/// <summary>
@@ -52,9 +43,6 @@ namespace Infragistics.Controls.Barcodes
 	{
 		public WidgetDefaultNumberAttribute(int value)
 		{
-			this.Value = value;
 		}
-
-		public int Value { get; private set; }
 	}
 }
