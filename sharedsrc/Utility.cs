@@ -24,11 +24,24 @@ internal static class Utility
 			client.Send(new HttpRequestMessage(HttpMethod.Post, address) { Content = new FormUrlEncodedContent(data.ToFields()) }).Dispose();
 	}
 
-	/// <summary>
-	///   Marks a type for the designer's usage telemetry. The designer stand-in reads no such mark, so nothing is
-	///   added.
-	/// </summary>
+	/// <summary>Marks a type for usage telemetry: the notice that the designer sends when the type is used.</summary>
 	public static void AddTelemetryAttributes(AttributeTableBuilder builder, Type type)
 	{
+		if (type == null)
+			return;
+
+		builder.AddCustomAttributes(type, new TelemetryAttribute(new RequestData(type.Assembly, "Use " + type.Name)));
+	}
+
+	/// <summary>The usage notice that belongs to a tracked type.</summary>
+	[AttributeUsage(AttributeTargets.Class)]
+	internal sealed class TelemetryAttribute : Attribute
+	{
+		public TelemetryAttribute(RequestData data)
+		{
+			this.Data = data;
+		}
+
+		public RequestData Data { get; private set; }
 	}
 }
