@@ -16,8 +16,7 @@ namespace System.Windows.Navigation
 {
 	public partial class NavigationEventArgs : EventArgs
 	{
-		public NavigationEventArgs(object content, Uri uri) { this.Content = content; this.Uri = uri; }
-		public object Content { get; }
+		public NavigationEventArgs(Uri uri) { this.Uri = uri; }
 		public Uri Uri { get; }
 	}
 
@@ -26,7 +25,6 @@ namespace System.Windows.Navigation
 		public NavigationFailedEventArgs(Uri uri, Exception exception) { this.Uri = uri; this.Exception = exception; }
 		public Uri Uri { get; }
 		public Exception Exception { get; }
-		public bool Handled { get; set; }
 	}
 
 	public delegate void NavigationFailedEventHandler(object sender, NavigationFailedEventArgs e);
@@ -44,8 +42,6 @@ namespace Microsoft.Phone.Controls
 	{
 		private static readonly HttpClient Http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }) { Timeout = TimeSpan.FromSeconds(20) };
 		private int navigation;
-
-		public Uri Source { get; private set; }
 
 		public event EventHandler<NavigatingEventArgs> Navigating;
 		public event EventHandler<NavigationEventArgs> Navigated;
@@ -80,8 +76,7 @@ namespace Microsoft.Phone.Controls
 								this.Load(new Uri(uri, location), id);
 								return;
 							}
-							this.Source = uri;
-							this.Navigated?.Invoke(this, new NavigationEventArgs(null, uri));
+							this.Navigated?.Invoke(this, new NavigationEventArgs(uri));
 						});
 					}
 				}
@@ -99,14 +94,12 @@ namespace Microsoft.Phone.Controls
 
 namespace Microsoft.Phone.Net.NetworkInformation
 {
-	public enum NetworkInterfaceType { None = 0, Ethernet = 6, Wireless80211 = 71, MobileBroadbandGsm = 145, MobileBroadbandCdma = 146 }
+	public enum NetworkInterfaceType { None = 0, Wireless80211 = 71 }
 
 	public partial class NetworkInterface
 	{
 		/// <summary>The phone's connection, as the host says (<see cref="StandInHost.NetworkInterfaceType"/>).</summary>
 		public static NetworkInterfaceType NetworkInterfaceType { get { return StandInHost.NetworkInterfaceType; } }
-
-		public static bool GetIsNetworkAvailable() { return StandInHost.NetworkInterfaceType != NetworkInterfaceType.None; }
 	}
 }
 
