@@ -164,11 +164,6 @@ namespace Infragistics.Controls.Authentication
         {
             base.OnApplyTemplate();
 
-            if (_cancelButton != null)
-            {
-                _cancelButton.Click -= OnCancelButtonClick;
-            }
-
             _webBrowser = GetTemplateChild(WebBrowserName) as WebBrowser;
             _cancelButton = GetTemplateChild(CancelButtonName) as Button;
 

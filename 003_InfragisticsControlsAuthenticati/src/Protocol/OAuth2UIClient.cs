@@ -64,19 +64,6 @@ namespace Infragistics.Controls.Authentication.Protocol
             return callback;
         }
 
-        // exchanges the authorization code in the query for a token, then reads the profile with it
-        private void ExchangeCode(Uri uri)
-        {
-            var callback = TakeCallback();
-            _client.GetOobToken(uri.Query, result =>
-            {
-                if (result.Success)
-                    _client.GetUserData(result, callback);
-                else
-                    callback(result);
-            });
-        }
-
         private void BrowserNavigationFailed(object sender, NavigationFailedEventArgs e)
         {
             var callback = TakeCallback();
@@ -94,10 +81,18 @@ namespace Infragistics.Controls.Authentication.Protocol
             // The browser stays hidden until its first page loads.
             WebBrowser.Visibility = Visibility.Visible;
 
-            // With an out-of-band redirect the provider shows the code (or the error) on its own page.
+            // With an out-of-band redirect the provider shows the code (or the error) on its own page; the code is
+            // exchanged for a token, and the profile is read with it.
             if (_client.IsOobAuthorizationCodePage(e.Uri.ToString()))
             {
-                ExchangeCode(e.Uri);
+                var callback = TakeCallback();
+                _client.GetOobToken(e.Uri.Query, result =>
+                {
+                    if (result.Success)
+                        _client.GetUserData(result, callback);
+                    else
+                        callback(result);
+                });
             }
         }
 
@@ -105,16 +100,9 @@ namespace Infragistics.Controls.Authentication.Protocol
         {
             if (_client.IsRedirectUri(e.Uri))
             {
-                // The redirect page is never shown; it carries a code, or the token or the error.
+                // The redirect page is never shown; it carries the token or the error.
                 e.Cancel = true;
-                if (e.Uri.Query.GetQueryParameters().ContainsKey("code"))
-                {
-                    ExchangeCode(e.Uri);
-                }
-                else
-                {
-                    _client.GetUserData(e.Uri, TakeCallback());
-                }
+                _client.GetUserData(e.Uri, TakeCallback());
             }
             else if (_client.IsErrorUri(e.Uri))
             {
