@@ -17,7 +17,7 @@ static class AuthExample
 	public static Action Add(Panel page)
 	{
 		SignInServer server = new SignInServer();
-		server.Register("example-app", "example-secret");
+		server.Register("example-app", "example-secret", server.BaseAddress + "callback");
 		Environment.SetEnvironmentVariable("SIGNIN_SERVER_ADDRESS", server.BaseAddress);
 
 		XamAccessControlCatalog catalog = new XamAccessControlCatalog();

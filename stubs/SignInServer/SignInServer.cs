@@ -1,6 +1,6 @@
 // Stand-in for the sign-in services (Twitter's OAuth 1.0a, and the OAuth 2 services of Facebook, Live ID and Google):
 // a small HTTP server on loopback that answers the same requests under "/{provider host}/{path}", approving every
-// sign-in of its one user unless a caller has asked it to deny them. Only for tests and the example.
+// sign-in of its one user to a registered application unless a caller has asked it to deny them. Only for tests and the example.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -14,18 +14,22 @@ using System.Threading;
 
 namespace StandIn
 {
-	public sealed class SignInServer : IDisposable
+	public sealed class SignInServer
 	{
 		public const string UserId = "4242";
 		public const string UserName = "Stand-in User";
 
 		private readonly HttpListener listener = new HttpListener();
+		// client id -> its secret; client id -> its redirect address
 		private readonly ConcurrentDictionary<string, string> clients = new ConcurrentDictionary<string, string>();
+		private readonly ConcurrentDictionary<string, string> redirects = new ConcurrentDictionary<string, string>();
+		// the OAuth1 nonces seen, each with its client
+		private readonly ConcurrentDictionary<string, bool> nonces = new ConcurrentDictionary<string, bool>();
 		// OAuth1 token -> its secret; request token -> its callback and, once authorized, its verifier
 		private readonly ConcurrentDictionary<string, string> tokenSecrets = new ConcurrentDictionary<string, string>();
 		private readonly ConcurrentDictionary<string, string> callbacks = new ConcurrentDictionary<string, string>();
 		private readonly ConcurrentDictionary<string, string> verifiers = new ConcurrentDictionary<string, string>();
-		// OAuth2 authorization code -> client id; issued OAuth2 access tokens
+		// OAuth2 authorization code -> client id and redirect address; issued OAuth2 access tokens
 		private readonly ConcurrentDictionary<string, string> codes = new ConcurrentDictionary<string, string>();
 		private readonly ConcurrentDictionary<string, bool> accessTokens = new ConcurrentDictionary<string, bool>();
 		private int issued;
@@ -46,13 +50,15 @@ namespace StandIn
 
 		public string BaseAddress { get; }
 
-		/// <summary>Registers an application with the services.</summary>
-		public void Register(string clientId, string clientSecret) { this.clients[clientId] = clientSecret; }
+		/// <summary>Registers an application with the services; an out-of-band redirect ("urn:...") is always allowed.</summary>
+		public void Register(string clientId, string clientSecret, string redirectUri)
+		{
+			this.clients[clientId] = clientSecret;
+			this.redirects[clientId] = redirectUri;
+		}
 
 		/// <summary>From now on the user denies (true) or approves (false) every sign-in.</summary>
 		public void DenySignIns(bool value) { this.deny = value; }
-
-		public void Dispose() { this.listener.Close(); }
 
 		private void Listen()
 		{
@@ -108,7 +114,10 @@ namespace StandIn
 			string token = query.TryGetValue("oauth_token", out string t) ? t : null;
 			string tokenSecret = "";
 			if (!query.TryGetValue("oauth_consumer_key", out string clientId) || !this.clients.TryGetValue(clientId, out string clientSecret)
-				|| (token != null && !this.tokenSecrets.TryGetValue(token, out tokenSecret)) || !Verify(request, query, clientSecret, tokenSecret))
+				|| (token != null && !this.tokenSecrets.TryGetValue(token, out tokenSecret)) || !Verify(request, query, clientSecret, tokenSecret)
+				|| !long.TryParse(query.TryGetValue("oauth_timestamp", out string timestamp) ? timestamp : "", out long seconds)
+				|| Math.Abs(DateTimeOffset.UtcNow.ToUnixTimeSeconds() - seconds) > 300
+				|| !query.TryGetValue("oauth_nonce", out string nonce) || !this.nonces.TryAdd(clientId + "&" + nonce, true))
 				return 401;
 
 			string path = request.Url.AbsolutePath;
@@ -155,21 +164,27 @@ namespace StandIn
 			return 302;
 		}
 
-		// the OAuth2 authorize page; an out-of-band redirect ("urn:...") goes to the "approval" page beside it
+		// the OAuth2 authorize page; an out-of-band redirect ("urn:...") goes to the "approval" page beside it, and an
+		// unknown client or redirect to the "error" page beside it
 		private int AuthorizeOAuth2(HttpListenerRequest request, Dictionary<string, string> query, out string location, out string body)
 		{
 			body = "";
-			string redirect = query.TryGetValue("redirect_uri", out string r) ? r : "";
+			string given = query.TryGetValue("redirect_uri", out string r) ? r : "";
+			string clientId = query.TryGetValue("client_id", out string c) ? c : "";
 			string path = request.Url.AbsolutePath;
-			if (redirect.StartsWith("urn:"))
-				redirect = this.BaseAddress.TrimEnd('/') + path.Substring(0, path.LastIndexOf('/') + 1) + "approval";
+			string beside = this.BaseAddress.TrimEnd('/') + path.Substring(0, path.LastIndexOf('/') + 1);
+			string redirect = given.StartsWith("urn:") ? beside + "approval" : given;
 			string separator = redirect.Contains('?') ? "&" : "?";
-			if (this.deny)
+			if (!this.redirects.TryGetValue(clientId, out string registered))
+				location = beside + "error?error=invalid_client";
+			else if (redirect == given && given != registered)
+				location = beside + "error?error=invalid_request&error_description=redirect_uri+is+not+registered";
+			else if (this.deny)
 				location = redirect + separator + "error=access_denied&error_description=The+user+denied+access";
 			else if (query["response_type"] == "code")
 			{
 				string code = "c" + Interlocked.Increment(ref this.issued);
-				this.codes[code] = query.TryGetValue("client_id", out string clientId) ? clientId : "";
+				this.codes[code] = clientId + " " + given;
 				location = redirect + separator + "code=" + code;
 			}
 			else
@@ -181,13 +196,15 @@ namespace StandIn
 			return 302;
 		}
 
-		// the OAuth2 token endpoint: an authorization code of a registered client for a token
+		// the OAuth2 token endpoint: an authorization code of a registered client for a token, with the redirect it was
+		// issued for
 		private int ExchangeCode(Dictionary<string, string> form, out string body)
 		{
 			body = "{\"error\":\"invalid_grant\"}";
-			if (!form.TryGetValue("code", out string code) || !this.codes.TryRemove(code, out string clientId)
-				|| !this.clients.TryGetValue(clientId, out string secret) || !form.TryGetValue("client_secret", out string given) || given != secret
-				|| !form.TryGetValue("client_id", out string givenId) || givenId != clientId)
+			if (!form.TryGetValue("code", out string code) || !this.codes.TryRemove(code, out string issuedTo)
+				|| !form.TryGetValue("client_id", out string clientId) || !form.TryGetValue("redirect_uri", out string redirect)
+				|| issuedTo != clientId + " " + redirect
+				|| !this.clients.TryGetValue(clientId, out string secret) || !form.TryGetValue("client_secret", out string given) || given != secret)
 				return 400;
 			string token = "t" + Interlocked.Increment(ref this.issued);
 			this.accessTokens[token] = true;

@@ -22,7 +22,7 @@ namespace Auth.Tests
 		private static SignInServer StartServer()
 		{
 			var server = new SignInServer();
-			server.Register("app", "app-secret");
+			server.Register("app", "app-secret", server.BaseAddress + "callback");
 			return server;
 		}
 
@@ -144,6 +144,9 @@ namespace Auth.Tests
 			Assert.Equal("access_denied", denied.Error);
 			Assert.Equal("The user denied access", denied.Description);
 			Assert.Equal("access_denied", Assert.IsType<AuthenticationDeniedEventArgs>(SignIn(Service(AuthenticationProviderEnum.Google, "urn:ietf:wg:oauth:2.0:oob"))).AuthenticationDeniedResult.Error);
+			// The provider's page for an application it does not know.
+			var unknown = new AuthenticationService { Provider = AuthenticationProviderEnum.Facebook, ClientId = "unknown", RedirectUri = Server.BaseAddress + "callback" };
+			Assert.Equal("invalid_client", Assert.IsType<AuthenticationDeniedEventArgs>(SignIn(unknown)).AuthenticationDeniedResult.Error);
 		}
 
 		[Fact]
