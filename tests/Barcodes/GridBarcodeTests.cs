@@ -95,6 +95,13 @@ namespace Barcodes.Tests
 		}
 
 		[Fact]
+		public void EciHeaderNamesTheCharacterSetOfTheBytes()
+		{
+			var barcode = new XamQRCodeBarcode { Data = "Grüße €", EciHeaderDisplayMode = HeaderDisplayMode.Show, EciNumber = 26 };
+			Assert.Equal("Grüße €", Decode(Cells(Show(barcode))).Text);
+		}
+
+		[Fact]
 		public void QRCodeRefusesWhatItCannotEncode()
 		{
 			var barcode = Show(new XamQRCodeBarcode { Data = "1" });
