@@ -32,7 +32,7 @@ namespace Infragistics.Controls.Barcodes
         public SymbolOrientation ScanOrientation { get; set; }
 
         /// <summary>
-        /// Reads the image zoomed twice.
+        /// Reads the image zoomed twice, and linear symbols on every line of a zone rather than its middle line.
         /// </summary>
         public bool TryHarder { get; set; }
 
