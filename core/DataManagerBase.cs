@@ -15,6 +15,7 @@ namespace Infragistics
     {
         private IEnumerable _source;
         private IList _list;
+        private Func<IEnumerable, IEnumerable> _view;
 
         /// <summary>
         /// Creates a manager over the source. An IList is read in place; any other enumerable is
@@ -24,7 +25,7 @@ namespace Infragistics
         {
             this._source = source;
             this.CachedType = cachedType;
-            this._list = source as IList ?? source.Cast<object>().ToList();
+            this.ReadRecords();
 
             INotifyCollectionChanged changed = source as INotifyCollectionChanged;
             if (changed != null)
@@ -147,16 +148,37 @@ namespace Infragistics
             return true;
         }
 
+        /// <summary>
+        /// Takes as the records what the view makes of the source (filtered, sorted; null: the
+        /// source as it is), now and on each change of the source, and raises DataUpdated.
+        /// </summary>
+        public void ApplyView(Func<IEnumerable, IEnumerable> view)
+        {
+            this._view = view;
+            this.ReadRecords();
+            this.OnDataUpdated();
+        }
+
+        private void ReadRecords()
+        {
+            IEnumerable records = this._view == null ? this._source : this._view(this._source);
+            this._list = records as IList ?? records.Cast<object>().ToList();
+        }
+
+        private void OnDataUpdated()
+        {
+            if (!this.SuspendInvalidateDataSource && this.DataUpdated != null)
+                this.DataUpdated(this, EventArgs.Empty);
+        }
+
         private void Source_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            if (!(this._source is IList))
-                this._list = this._source.Cast<object>().ToList();
+            this.ReadRecords();
 
             if (this.CollectionChanged != null)
                 this.CollectionChanged(this, e);
 
-            if (!this.SuspendInvalidateDataSource && this.DataUpdated != null)
-                this.DataUpdated(this, EventArgs.Empty);
+            this.OnDataUpdated();
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Windows;
@@ -54,7 +55,7 @@ namespace XamListCommands.Tests
 			};
 		}
 
-		private static XamList Show(List<Person> people, out Button button)
+		private static XamList Show(IList<Person> people, out Button button)
 		{
 			var list = new XamList { ItemsSource = people, DisplayMemberPath = "Name" };
 			button = new Button();
@@ -183,7 +184,8 @@ namespace XamListCommands.Tests
 		[Fact]
 		public void SortPresetOrdersTheRowsAndEnumFieldsByValue()
 		{
-			XamList list = Show(Family(), out Button button);
+			var people = new ObservableCollection<Person>(Family());
+			XamList list = Show(people, out Button button);
 
 			list.SelectedSortPreset = new SortPreset { Field = "Level" };
 			Assert.Equal(new[] { "Carl", "Anton", "anna" }, Shown(list));
@@ -192,6 +194,10 @@ namespace XamListCommands.Tests
 			Assert.Equal(new[] { "anna", "Anton", "Carl" }, Shown(list));
 			list.SelectedSortPreset = new SortPreset { Field = "Name", IsCaseSensitive = true };
 			Assert.Equal(new[] { "Anton", "Carl", "anna" }, Shown(list));
+
+			// A row added to the source takes its place in the order.
+			people.Add(new Person { Name = "Bo" });
+			Assert.Equal(new[] { "Anton", "Bo", "Carl", "anna" }, Shown(list));
 		}
 
 		[Fact]

@@ -195,12 +195,12 @@ namespace Infragistics.Controls.Grids
         #region Overrides
 
         /// <summary>
-        /// Hands the data helper the rows to show rather than the source itself, while a filter, search,
-        /// sort preset or grouping acts on them.
+        /// The data manager takes as its records the rows that pass the filter and the search, in the order
+        /// of the groups and the sort preset.
         /// </summary>
-        protected override void ApplyItemSource(IEnumerable itemSource)
+        protected override void OnDataManagerCreated()
         {
-            base.ApplyItemSource(this.CreateView(itemSource));
+            this.RefreshItems();
         }
 
         #endregion // Overrides
@@ -221,8 +221,9 @@ namespace Infragistics.Controls.Grids
 
         private void RefreshItems()
         {
-            if (this.IsLoaded)
-                this.ApplyItemSource((IEnumerable)this.GetValue(ItemsSourceProperty));
+            DataManagerBase manager = this.DataHelper.DataManager;
+            if (manager != null)
+                manager.ApplyView(this.CreateView);
         }
 
         private void DrillDown(object target, bool animate)
@@ -242,16 +243,11 @@ namespace Infragistics.Controls.Grids
 
         private int IndexOfGroup(string groupName)
         {
-            Grouping grouping = this.Grouping;
-            if (grouping != null && this.ItemsSource != null)
+            DataManagerBase manager = this.DataHelper.DataManager;
+            for (int index = 0; this.Grouping != null && manager != null && index < manager.RecordCount; index++)
             {
-                int index = 0;
-                foreach (object item in this.ItemsSource)
-                {
-                    if (grouping.GetGroupName(item) == groupName)
-                        return index;
-                    index++;
-                }
+                if (this.Grouping.GetGroupName(manager.GetRecord(index)) == groupName)
+                    return index;
             }
             return -1;
         }
