@@ -8,7 +8,7 @@ namespace Infragistics.Collections
     /// A list whose count, item access and changes go through virtual members, so a derived
     /// collection can read its items from elsewhere instead of from its own list.
     /// </summary>
-    public class CollectionBase<T> : IList<T>, IList
+    public class CollectionBase<T> : IList<T>
     {
         private List<T> _items = new List<T>();
 
@@ -152,54 +152,5 @@ namespace Infragistics.Collections
         {
             return this.GetEnumerator();
         }
-
-        #region IList
-
-        object IList.this[int index]
-        {
-            get { return this[index]; }
-            set { this[index] = (T)value; }
-        }
-
-        bool IList.IsFixedSize { get { return false; } }
-
-        bool ICollection.IsSynchronized { get { return false; } }
-
-        object ICollection.SyncRoot { get { return this; } }
-
-        int IList.Add(object value)
-        {
-            this.Add((T)value);
-            return this.Count - 1;
-        }
-
-        bool IList.Contains(object value)
-        {
-            return value is T && this.Contains((T)value);
-        }
-
-        int IList.IndexOf(object value)
-        {
-            return value is T ? this.IndexOf((T)value) : -1;
-        }
-
-        void IList.Insert(int index, object value)
-        {
-            this.Insert(index, (T)value);
-        }
-
-        void IList.Remove(object value)
-        {
-            if (value is T)
-                this.Remove((T)value);
-        }
-
-        void ICollection.CopyTo(Array array, int index)
-        {
-            foreach (T item in this)
-                array.SetValue(item, index++);
-        }
-
-        #endregion // IList
     }
 }

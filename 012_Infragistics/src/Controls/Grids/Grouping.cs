@@ -2,7 +2,7 @@ namespace Infragistics.Controls.Grids
 {
 	/// <summary>
 	/// Groups the items of a <see cref="XamList"/> by the value at <see cref="GroupByMemberPath"/>; the rows of a
-	/// group stand together, the groups in the order of their names.
+	/// group stand together, the groups in the ordinal order of their names.
 	/// </summary>
 	public class Grouping
 	{
@@ -14,18 +14,10 @@ namespace Infragistics.Controls.Grids
 		/// <summary>
 		/// Returns the name of the group the item belongs to.
 		/// </summary>
-		protected internal virtual string GetGroupName(object item)
+		internal string GetGroupName(object item)
 		{
 			object value = XamList.GetFieldValue(item, this.GroupByMemberPath);
 			return value == null ? null : value.ToString();
-		}
-
-		/// <summary>
-		/// Compares two group names for the order of the groups.
-		/// </summary>
-		protected internal virtual int CompareGroupNames(string x, string y)
-		{
-			return string.CompareOrdinal(x, y);
 		}
 	}
 }

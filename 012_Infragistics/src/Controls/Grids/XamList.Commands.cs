@@ -283,7 +283,7 @@ namespace Infragistics.Controls.Grids
 
             // The sort is stable, so rows keep the preset's order within their group.
             if (grouping != null)
-                items = items.OrderBy(item => grouping.GetGroupName(item), Comparer<string>.Create(grouping.CompareGroupNames));
+                items = items.OrderBy(item => grouping.GetGroupName(item), StringComparer.Ordinal);
 
             return items.ToList();
         }
