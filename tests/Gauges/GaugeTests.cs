@@ -193,12 +193,14 @@ namespace Tests.Gauges
 		{
 			var linear = new XamLinearGauge { Width = 300, Height = 100 };
 			var radial = new XamRadialGauge { Width = 200, Height = 200 };
+			var bullet = new XamBulletGraph { Width = 300, Height = 80 };
 			var page = new StackPanel();
 			page.Children.Add(linear);
 			page.Children.Add(radial);
+			page.Children.Add(bullet);
 			StandInHost.Start(page);
 
-			foreach (Control gauge in new Control[] { linear, radial })
+			foreach (Control gauge in new Control[] { linear, radial, bullet })
 				Assert.Contains(((Panel)VisualTreeHelper.GetChild(gauge, 0)).Children, c => c is TextBlock t && t.Name == Infragistics.TrialHelper.WatermarkName);
 		}
 
