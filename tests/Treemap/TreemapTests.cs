@@ -85,17 +85,18 @@ namespace Tests.Treemap
 		}
 
 		[Theory]
-		[InlineData(LayoutType.Squarified, Orientation.Horizontal)]
-		[InlineData(LayoutType.SliceAndDice, Orientation.Horizontal)]
-		[InlineData(LayoutType.SliceAndDice, Orientation.Vertical)]
-		[InlineData(LayoutType.Strip, Orientation.Horizontal)]
-		[InlineData(LayoutType.Strip, Orientation.Vertical)]
-		public void EachItemIsANodeWithAnAreaProportionalToItsValue(LayoutType layout, Orientation orientation)
+		[InlineData(LayoutType.Squarified, Orientation.Horizontal, true)]
+		[InlineData(LayoutType.SliceAndDice, Orientation.Horizontal, true)]
+		[InlineData(LayoutType.SliceAndDice, Orientation.Vertical, false)]
+		[InlineData(LayoutType.Strip, Orientation.Horizontal, false)]
+		[InlineData(LayoutType.Strip, Orientation.Vertical, true)]
+		public void EachItemIsANodeWithAnAreaProportionalToItsValue(LayoutType layout, Orientation orientation, bool sideBySide)
 		{
 			XamTreemap treemap = Treemap(Data(), t => { t.LayoutType = layout; t.LayoutOrientation = orientation; });
 			TreemapNode root = Root(treemap);
 			Assert.Equal(new[] { "Europe", "Asia" }, Texts(root));
 			AssertProportional(root, 180, 60);
+			Assert.Equal(sideBySide, root.Children[0].ActualHeight == root.Children[1].ActualHeight);
 			Assert.Equal(new[] { "DE", "FR", "IT" }, Texts(root.Children[0]));
 			AssertProportional(root.Children[0], 90, 60, 30);
 			AssertProportional(root.Children[1], 40, 20);
@@ -181,6 +182,13 @@ namespace Tests.Treemap
 			treemap.NodeTap += (s, e) => tapped.Add(e.Node);
 			StandInHost.Tap(Node(treemap, "FR"));
 			Assert.Equal(new[] { Node(treemap, "FR") }, tapped);
+		}
+
+		[Fact]
+		public void TheBindersToolTipIsTheNodesToolTip()
+		{
+			XamTreemap treemap = Treemap(Data(), t => t.NodeBinders[1].ToolTipMemberPath = "Name");
+			Assert.Equal("DE", Node(treemap, "DE").ToolTip.Content);
 		}
 
 		[Theory]
