@@ -7,8 +7,6 @@ using System.Windows.Threading;
 
 namespace System.Windows.Media.Animation
 {
-	public enum FillBehavior { HoldEnd = 0, Stop = 1 }
-	public enum ClockState { Active = 0, Filling = 1, Stopped = 2 }
 	public enum EasingMode { EaseOut = 0, EaseIn = 1, EaseInOut = 2 }
 
 	public partial interface IEasingFunction
@@ -33,20 +31,10 @@ namespace System.Windows.Media.Animation
 		protected abstract double EaseInCore(double normalizedTime);
 	}
 
-	public partial struct RepeatBehavior
-	{
-		public static RepeatBehavior Forever { get { return new RepeatBehavior { IsForever = true }; } }
-		public bool IsForever { get; private set; }
-	}
-
 	public abstract partial class Timeline : DependencyObject
 	{
 		public Duration Duration { get; set; } = Duration.Automatic;
-		public TimeSpan? BeginTime { get; set; } = TimeSpan.Zero;
 		public bool AutoReverse { get; set; }
-		public FillBehavior FillBehavior { get; set; }
-		public RepeatBehavior RepeatBehavior { get; set; }
-		public double SpeedRatio { get; set; } = 1;
 		public event EventHandler Completed;
 
 		internal void RaiseCompleted() { this.Completed?.Invoke(this, EventArgs.Empty); }
@@ -90,21 +78,18 @@ namespace System.Windows.Media.Animation
 		public static readonly DependencyProperty TargetPropertyProperty = DependencyProperty.RegisterAttached("TargetProperty", typeof(PropertyPath), typeof(Storyboard), null);
 		private static readonly DependencyProperty TargetProperty = DependencyProperty.RegisterAttached("Target", typeof(DependencyObject), typeof(Storyboard), null);
 
-		private ClockState state = ClockState.Stopped;
 		internal Dictionary<string, DependencyObject> NameScope;
 
 		public TimelineCollection Children { get; } = new TimelineCollection();
 
 		public static void SetTarget(Timeline timeline, DependencyObject target) { timeline.SetValue(TargetProperty, target); }
 		public static DependencyObject GetTarget(Timeline timeline) { return (DependencyObject)timeline.GetValue(TargetProperty); }
-		public static void SetTargetName(Timeline element, string name) { element.SetValue(TargetNameProperty, name); }
 		public static string GetTargetName(Timeline element) { return (string)element.GetValue(TargetNameProperty); }
 		public static void SetTargetProperty(Timeline element, PropertyPath path) { element.SetValue(TargetPropertyProperty, path); }
 		public static PropertyPath GetTargetProperty(Timeline element) { return (PropertyPath)element.GetValue(TargetPropertyProperty); }
 
 		public void Begin()
 		{
-			this.state = ClockState.Filling;
 			this.JumpToEnd(null, this.NameScope);
 			Dispatcher.Current.BeginInvoke(() =>
 			{
@@ -118,14 +103,6 @@ namespace System.Windows.Media.Animation
 			DependencyObject target = GetTarget(this) ?? defaultTarget;
 			foreach (Timeline child in this.Children) child.JumpToEnd(target, names);
 		}
-
-		public void Stop() { this.state = ClockState.Stopped; }
-		public void Pause() { }
-		public void Resume() { }
-		public void SkipToFill() { }
-		public void Seek(TimeSpan offset) { }
-		public ClockState GetCurrentState() { return this.state; }
-		public TimeSpan GetCurrentTime() { return this.Duration.HasTimeSpan ? this.Duration.TimeSpan : TimeSpan.Zero; }
 	}
 
 	public partial class DoubleAnimation : Timeline
@@ -133,7 +110,6 @@ namespace System.Windows.Media.Animation
 		public double? From { get; set; }
 		public double? To { get; set; }
 		public double? By { get; set; }
-		public IEasingFunction EasingFunction { get; set; }
 
 		internal override void JumpToEnd(DependencyObject defaultTarget, Dictionary<string, DependencyObject> names)
 		{
@@ -142,76 +118,6 @@ namespace System.Windows.Media.Animation
 			double start = this.From ?? (double)target.GetValue(dp);
 			double end = this.To ?? start + (this.By ?? 0);
 			target.SetValue(dp, this.AutoReverse ? start : end);
-		}
-	}
-
-	public partial class ColorAnimation : Timeline
-	{
-		public Color? From { get; set; }
-		public Color? To { get; set; }
-
-		internal override void JumpToEnd(DependencyObject defaultTarget, Dictionary<string, DependencyObject> names)
-		{
-			var (target, dp) = ResolveTarget(this, defaultTarget, names);
-			if (target != null && this.To.HasValue) target.SetValue(dp, this.To.Value);
-		}
-	}
-
-	public partial class PointAnimation : Timeline
-	{
-		public Point? From { get; set; }
-		public Point? To { get; set; }
-
-		internal override void JumpToEnd(DependencyObject defaultTarget, Dictionary<string, DependencyObject> names)
-		{
-			var (target, dp) = ResolveTarget(this, defaultTarget, names);
-			if (target != null && this.To.HasValue) target.SetValue(dp, this.To.Value);
-		}
-	}
-
-	public abstract partial class ObjectKeyFrame : DependencyObject
-	{
-		public object Value { get; set; }
-		public TimeSpan KeyTime { get; set; }
-	}
-
-	public partial class DiscreteObjectKeyFrame : ObjectKeyFrame { }
-
-	public partial class ObjectAnimationUsingKeyFrames : Timeline
-	{
-		public Collection<ObjectKeyFrame> KeyFrames { get; } = new Collection<ObjectKeyFrame>();
-
-		internal override void JumpToEnd(DependencyObject defaultTarget, Dictionary<string, DependencyObject> names)
-		{
-			var (target, dp) = ResolveTarget(this, defaultTarget, names);
-			if (target != null && this.KeyFrames.Count > 0)
-				target.SetValue(dp, Xaml.XamlValue.ConvertTo(this.KeyFrames[this.KeyFrames.Count - 1].Value, dp.PropertyType));
-		}
-	}
-
-	public abstract partial class DoubleKeyFrame : DependencyObject
-	{
-		public double Value { get; set; }
-		public TimeSpan KeyTime { get; set; }
-	}
-
-	public partial class EasingDoubleKeyFrame : DoubleKeyFrame
-	{
-		public IEasingFunction EasingFunction { get; set; }
-	}
-
-	public partial class LinearDoubleKeyFrame : DoubleKeyFrame { }
-
-	public partial class DiscreteDoubleKeyFrame : DoubleKeyFrame { }
-
-	public partial class DoubleAnimationUsingKeyFrames : Timeline
-	{
-		public Collection<DoubleKeyFrame> KeyFrames { get; } = new Collection<DoubleKeyFrame>();
-
-		internal override void JumpToEnd(DependencyObject defaultTarget, Dictionary<string, DependencyObject> names)
-		{
-			var (target, dp) = ResolveTarget(this, defaultTarget, names);
-			if (target != null && this.KeyFrames.Count > 0) target.SetValue(dp, this.KeyFrames[this.KeyFrames.Count - 1].Value);
 		}
 	}
 }

@@ -9,8 +9,7 @@ using System.Reflection;
 namespace System.Windows.Data
 {
 	public enum BindingMode { OneWay = 1, OneTime = 2, TwoWay = 3 }
-	public enum UpdateSourceTrigger { Default = 0, PropertyChanged = 1, Explicit = 3 }
-	public enum RelativeSourceMode { TemplatedParent = 1, Self = 2, FindAncestor = 3 }
+	public enum RelativeSourceMode { TemplatedParent = 1, Self = 2 }
 
 	public partial interface IValueConverter
 	{
@@ -20,7 +19,6 @@ namespace System.Windows.Data
 
 	public partial class RelativeSource
 	{
-		public RelativeSource() { }
 		public RelativeSource(RelativeSourceMode mode) { this.Mode = mode; }
 		public RelativeSourceMode Mode { get; set; }
 	}
@@ -44,9 +42,6 @@ namespace System.Windows.Data
 		public CultureInfo ConverterCulture { get; set; }
 		public string ElementName { get; set; }
 		public RelativeSource RelativeSource { get; set; }
-		public UpdateSourceTrigger UpdateSourceTrigger { get; set; }
-		public bool NotifyOnValidationError { get; set; }
-		public bool ValidatesOnExceptions { get; set; }
 	}
 
 	public abstract partial class BindingExpressionBase { }

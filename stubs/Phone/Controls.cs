@@ -12,7 +12,7 @@ using System.Windows.Media;
 namespace System.Windows.Controls
 {
 	public enum Orientation { Vertical = 0, Horizontal = 1 }
-	public enum ClickMode { Release = 0, Press = 1, Hover = 2 }
+	public enum ClickMode { Release = 0, Press = 1 }
 
 	public partial class Control : FrameworkElement
 	{
@@ -22,16 +22,9 @@ namespace System.Windows.Controls
 		public static readonly DependencyProperty BorderThicknessProperty = DependencyProperty.Register("BorderThickness", typeof(Thickness), typeof(Control), null);
 		public static readonly DependencyProperty ForegroundProperty = DependencyProperty.Register("Foreground", typeof(Brush), typeof(Control), null);
 		public static readonly DependencyProperty FontSizeProperty = DependencyProperty.Register("FontSize", typeof(double), typeof(Control), new PropertyMetadata(20.0));
-		public static readonly DependencyProperty FontFamilyProperty = DependencyProperty.Register("FontFamily", typeof(FontFamily), typeof(Control), null);
-		public static readonly DependencyProperty FontWeightProperty = DependencyProperty.Register("FontWeight", typeof(FontWeight), typeof(Control), null);
-		public static readonly DependencyProperty FontStyleProperty = DependencyProperty.Register("FontStyle", typeof(FontStyle), typeof(Control), null);
-		public static readonly DependencyProperty FontStretchProperty = DependencyProperty.Register("FontStretch", typeof(FontStretch), typeof(Control), null);
 		public static readonly DependencyProperty PaddingProperty = DependencyProperty.Register("Padding", typeof(Thickness), typeof(Control), null);
-		public static readonly DependencyProperty HorizontalContentAlignmentProperty = DependencyProperty.Register("HorizontalContentAlignment", typeof(HorizontalAlignment), typeof(Control), null);
-		public static readonly DependencyProperty VerticalContentAlignmentProperty = DependencyProperty.Register("VerticalContentAlignment", typeof(VerticalAlignment), typeof(Control), null);
-		public static readonly DependencyProperty IsEnabledProperty = DependencyProperty.Register("IsEnabled", typeof(bool), typeof(Control), new PropertyMetadata(true, (d, e) => ((Control)d).IsEnabledChanged?.Invoke(d, e)));
+		public static readonly DependencyProperty IsEnabledProperty = DependencyProperty.Register("IsEnabled", typeof(bool), typeof(Control), new PropertyMetadata(true));
 		public static readonly DependencyProperty IsTabStopProperty = DependencyProperty.Register("IsTabStop", typeof(bool), typeof(Control), new PropertyMetadata(true));
-		public static readonly DependencyProperty TabIndexProperty = DependencyProperty.Register("TabIndex", typeof(int), typeof(Control), new PropertyMetadata(int.MaxValue));
 
 		private bool themeApplied;
 		private bool applyingTemplate;
@@ -44,22 +37,13 @@ namespace System.Windows.Controls
 		public Thickness BorderThickness { get { return (Thickness)this.GetValue(BorderThicknessProperty); } set { this.SetValue(BorderThicknessProperty, value); } }
 		public Brush Foreground { get { return (Brush)this.GetValue(ForegroundProperty); } set { this.SetValue(ForegroundProperty, value); } }
 		public double FontSize { get { return (double)this.GetValue(FontSizeProperty); } set { this.SetValue(FontSizeProperty, value); } }
-		public FontFamily FontFamily { get { return (FontFamily)this.GetValue(FontFamilyProperty); } set { this.SetValue(FontFamilyProperty, value); } }
-		public FontWeight FontWeight { get { return (FontWeight)this.GetValue(FontWeightProperty); } set { this.SetValue(FontWeightProperty, value); } }
-		public FontStyle FontStyle { get { return (FontStyle)this.GetValue(FontStyleProperty); } set { this.SetValue(FontStyleProperty, value); } }
-		public FontStretch FontStretch { get { return (FontStretch)this.GetValue(FontStretchProperty); } set { this.SetValue(FontStretchProperty, value); } }
 		public Thickness Padding { get { return (Thickness)this.GetValue(PaddingProperty); } set { this.SetValue(PaddingProperty, value); } }
-		public HorizontalAlignment HorizontalContentAlignment { get { return (HorizontalAlignment)this.GetValue(HorizontalContentAlignmentProperty); } set { this.SetValue(HorizontalContentAlignmentProperty, value); } }
-		public VerticalAlignment VerticalContentAlignment { get { return (VerticalAlignment)this.GetValue(VerticalContentAlignmentProperty); } set { this.SetValue(VerticalContentAlignmentProperty, value); } }
 		public bool IsEnabled { get { return (bool)this.GetValue(IsEnabledProperty); } set { this.SetValue(IsEnabledProperty, value); } }
 		public bool IsTabStop { get { return (bool)this.GetValue(IsTabStopProperty); } set { this.SetValue(IsTabStopProperty, value); } }
-		public int TabIndex { get { return (int)this.GetValue(TabIndexProperty); } set { this.SetValue(TabIndexProperty, value); } }
 
 		protected object DefaultStyleKey { get; set; }
 
 		internal override bool HitsSelf { get { return false; } }
-
-		public event DependencyPropertyChangedEventHandler IsEnabledChanged;
 
 		public bool ApplyTemplate() { return this.EnsureTemplate(); }
 
@@ -124,23 +108,19 @@ namespace System.Windows.Controls
 
 		internal override void OnMouseLeftButtonDownInternal(MouseButtonEventArgs e) { this.OnMouseLeftButtonDown(e); }
 		internal override void OnMouseLeftButtonUpInternal(MouseButtonEventArgs e) { this.OnMouseLeftButtonUp(e); }
-		internal override void OnMouseMoveInternal(MouseEventArgs e) { this.OnMouseMove(e); }
 
 		protected virtual void OnMouseLeftButtonDown(MouseButtonEventArgs e) { }
 		protected virtual void OnMouseLeftButtonUp(MouseButtonEventArgs e) { }
-		protected virtual void OnMouseMove(MouseEventArgs e) { }
 		protected virtual void OnMouseEnter(MouseEventArgs e) { }
 		protected virtual void OnMouseLeave(MouseEventArgs e) { }
 		protected virtual void OnGotFocus(RoutedEventArgs e) { }
 		protected virtual void OnLostFocus(RoutedEventArgs e) { }
-		protected virtual void OnKeyDown(KeyEventArgs e) { }
-		protected virtual void OnKeyUp(KeyEventArgs e) { }
 
 		internal void RaiseFocus(bool got)
 		{
 			var e = new RoutedEventArgs { OriginalSource = this };
-			if (got) { this.OnGotFocus(e); this.RaiseGotFocus(e); }
-			else { this.OnLostFocus(e); this.RaiseLostFocus(e); }
+			if (got) this.OnGotFocus(e);
+			else this.OnLostFocus(e);
 		}
 	}
 
@@ -148,8 +128,6 @@ namespace System.Windows.Controls
 	public static partial class FocusManager
 	{
 		private static Control focused;
-
-		public static object GetFocusedElement() { return focused; }
 
 		internal static void SetFocused(Control control)
 		{
@@ -305,7 +283,6 @@ namespace System.Windows.Controls
 		public static void SetLeft(UIElement element, double length) { element.SetValue(LeftProperty, length); }
 		public static double GetTop(UIElement element) { return (double)element.GetValue(TopProperty); }
 		public static void SetTop(UIElement element, double length) { element.SetValue(TopProperty, length); }
-		public static int GetZIndex(UIElement element) { return (int)element.GetValue(ZIndexProperty); }
 		public static void SetZIndex(UIElement element, int value) { element.SetValue(ZIndexProperty, value); }
 
 		protected override Size MeasureOverride(Size availableSize)
@@ -369,16 +346,12 @@ namespace System.Windows.Controls
 	public partial class RowDefinition : DependencyObject
 	{
 		public GridLength Height { get; set; } = new GridLength(1, GridUnitType.Star);
-		public double MinHeight { get; set; }
-		public double MaxHeight { get; set; } = double.PositiveInfinity;
 		public double ActualHeight { get; internal set; }
 	}
 
 	public partial class ColumnDefinition : DependencyObject
 	{
 		public GridLength Width { get; set; } = new GridLength(1, GridUnitType.Star);
-		public double MinWidth { get; set; }
-		public double MaxWidth { get; set; } = double.PositiveInfinity;
 		public double ActualWidth { get; internal set; }
 	}
 
@@ -406,7 +379,6 @@ namespace System.Windows.Controls
 
 		public RowDefinitionCollection RowDefinitions { get; } = new RowDefinitionCollection();
 		public ColumnDefinitionCollection ColumnDefinitions { get; } = new ColumnDefinitionCollection();
-		public bool ShowGridLines { get; set; }
 
 		public static int GetRow(FrameworkElement element) { return (int)element.GetValue(RowProperty); }
 		public static void SetRow(FrameworkElement element, int value) { element.SetValue(RowProperty, value); }
@@ -573,9 +545,6 @@ namespace System.Windows.Controls
 		public static readonly DependencyProperty TextProperty = DependencyProperty.Register("Text", typeof(string), typeof(TextBlock), new PropertyMetadata(string.Empty, Invalidate));
 		public static readonly DependencyProperty FontSizeProperty = DependencyProperty.Register("FontSize", typeof(double), typeof(TextBlock), new PropertyMetadata(20.0, Invalidate));
 		public static readonly DependencyProperty ForegroundProperty = DependencyProperty.Register("Foreground", typeof(Brush), typeof(TextBlock), null);
-		public static readonly DependencyProperty FontFamilyProperty = DependencyProperty.Register("FontFamily", typeof(FontFamily), typeof(TextBlock), null);
-		public static readonly DependencyProperty FontWeightProperty = DependencyProperty.Register("FontWeight", typeof(FontWeight), typeof(TextBlock), null);
-		public static readonly DependencyProperty FontStyleProperty = DependencyProperty.Register("FontStyle", typeof(FontStyle), typeof(TextBlock), null);
 		public static readonly DependencyProperty TextAlignmentProperty = DependencyProperty.Register("TextAlignment", typeof(TextAlignment), typeof(TextBlock), new PropertyMetadata(TextAlignment.Left));
 		public static readonly DependencyProperty TextWrappingProperty = DependencyProperty.Register("TextWrapping", typeof(TextWrapping), typeof(TextBlock), new PropertyMetadata(TextWrapping.NoWrap));
 		public static readonly DependencyProperty PaddingProperty = DependencyProperty.Register("Padding", typeof(Thickness), typeof(TextBlock), null);
@@ -583,13 +552,9 @@ namespace System.Windows.Controls
 		public string Text { get { return (string)this.GetValue(TextProperty); } set { this.SetValue(TextProperty, value); } }
 		public double FontSize { get { return (double)this.GetValue(FontSizeProperty); } set { this.SetValue(FontSizeProperty, value); } }
 		public Brush Foreground { get { return (Brush)this.GetValue(ForegroundProperty); } set { this.SetValue(ForegroundProperty, value); } }
-		public FontFamily FontFamily { get { return (FontFamily)this.GetValue(FontFamilyProperty); } set { this.SetValue(FontFamilyProperty, value); } }
-		public FontWeight FontWeight { get { return (FontWeight)this.GetValue(FontWeightProperty); } set { this.SetValue(FontWeightProperty, value); } }
-		public FontStyle FontStyle { get { return (FontStyle)this.GetValue(FontStyleProperty); } set { this.SetValue(FontStyleProperty, value); } }
 		public TextAlignment TextAlignment { get { return (TextAlignment)this.GetValue(TextAlignmentProperty); } set { this.SetValue(TextAlignmentProperty, value); } }
 		public TextWrapping TextWrapping { get { return (TextWrapping)this.GetValue(TextWrappingProperty); } set { this.SetValue(TextWrappingProperty, value); } }
 		public Thickness Padding { get { return (Thickness)this.GetValue(PaddingProperty); } set { this.SetValue(PaddingProperty, value); } }
-		public double ActualFontSize { get { return this.FontSize; } }
 
 		protected override Size MeasureOverride(Size availableSize)
 		{
@@ -602,9 +567,7 @@ namespace System.Windows.Controls
 	public sealed partial class Image : FrameworkElement
 	{
 		public static readonly DependencyProperty SourceProperty = DependencyProperty.Register("Source", typeof(ImageSource), typeof(Image), null);
-		public static readonly DependencyProperty StretchProperty = DependencyProperty.Register("Stretch", typeof(Stretch), typeof(Image), new PropertyMetadata(Stretch.Uniform));
 		public ImageSource Source { get { return (ImageSource)this.GetValue(SourceProperty); } set { this.SetValue(SourceProperty, value); } }
-		public Stretch Stretch { get { return (Stretch)this.GetValue(StretchProperty); } set { this.SetValue(StretchProperty, value); } }
 	}
 
 	// ---- items ----
@@ -617,9 +580,7 @@ namespace System.Windows.Controls
 		internal readonly List<object> Items = new List<object>();
 
 		public DependencyObject ContainerFromIndex(int index) { return index >= 0 && index < this.Containers.Count ? this.Containers[index] : null; }
-		public DependencyObject ContainerFromItem(object item) { int i = this.Items.IndexOf(item); return i < 0 ? null : this.Containers[i]; }
 		public object ItemFromContainer(DependencyObject container) { int i = this.Containers.IndexOf(container); return i < 0 ? DependencyProperty.UnsetValue : this.Items[i]; }
-		public int IndexFromContainer(DependencyObject container) { return this.Containers.IndexOf(container); }
 	}
 
 	public partial class ItemsControl : Control
@@ -627,7 +588,6 @@ namespace System.Windows.Controls
 		public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(ItemsControl), new PropertyMetadata(null, (d, e) => ((ItemsControl)d).ItemsSourceChanged((IEnumerable)e.OldValue, (IEnumerable)e.NewValue)));
 		public static readonly DependencyProperty ItemTemplateProperty = DependencyProperty.Register("ItemTemplate", typeof(DataTemplate), typeof(ItemsControl), new PropertyMetadata(null, (d, e) => ((ItemsControl)d).Regenerate()));
 		public static readonly DependencyProperty ItemsPanelProperty = DependencyProperty.Register("ItemsPanel", typeof(ItemsPanelTemplate), typeof(ItemsControl), null);
-		public static readonly DependencyProperty DisplayMemberPathProperty = DependencyProperty.Register("DisplayMemberPath", typeof(string), typeof(ItemsControl), null);
 
 		internal Panel ItemsHost;
 
@@ -643,7 +603,6 @@ namespace System.Windows.Controls
 		public IEnumerable ItemsSource { get { return (IEnumerable)this.GetValue(ItemsSourceProperty); } set { this.SetValue(ItemsSourceProperty, value); } }
 		public DataTemplate ItemTemplate { get { return (DataTemplate)this.GetValue(ItemTemplateProperty); } set { this.SetValue(ItemTemplateProperty, value); } }
 		public ItemsPanelTemplate ItemsPanel { get { return (ItemsPanelTemplate)this.GetValue(ItemsPanelProperty); } set { this.SetValue(ItemsPanelProperty, value); } }
-		public string DisplayMemberPath { get { return (string)this.GetValue(DisplayMemberPathProperty); } set { this.SetValue(DisplayMemberPathProperty, value); } }
 
 		private void ItemsSourceChanged(IEnumerable oldValue, IEnumerable newValue)
 		{
@@ -727,11 +686,6 @@ namespace System.Windows.Controls
 	public partial class Button : ButtonBase { }
 
 	public partial class CheckBox : ToggleButton { }
-
-	public partial class RadioButton : ToggleButton
-	{
-		public string GroupName { get; set; }
-	}
 }
 
 namespace System.Windows.Controls.Primitives
@@ -790,23 +744,11 @@ namespace System.Windows.Controls.Primitives
 
 	public partial class ToggleButton : ButtonBase
 	{
-		public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool?), typeof(ToggleButton), new PropertyMetadata(false, (d, e) => ((ToggleButton)d).CheckedChanged((bool?)e.NewValue)));
+		public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool?), typeof(ToggleButton), new PropertyMetadata(false));
 		public static readonly DependencyProperty IsThreeStateProperty = DependencyProperty.Register("IsThreeState", typeof(bool), typeof(ToggleButton), null);
 
 		public bool? IsChecked { get { return (bool?)this.GetValue(IsCheckedProperty); } set { this.SetValue(IsCheckedProperty, value); } }
 		public bool IsThreeState { get { return (bool)this.GetValue(IsThreeStateProperty); } set { this.SetValue(IsThreeStateProperty, value); } }
-
-		public event RoutedEventHandler Checked;
-		public event RoutedEventHandler Unchecked;
-		public event RoutedEventHandler Indeterminate;
-
-		private void CheckedChanged(bool? value)
-		{
-			var e = new RoutedEventArgs { OriginalSource = this };
-			if (value == true) this.Checked?.Invoke(this, e);
-			else if (value == false) this.Unchecked?.Invoke(this, e);
-			else this.Indeterminate?.Invoke(this, e);
-		}
 
 		protected override void OnClick()
 		{

@@ -72,11 +72,6 @@ namespace System.Windows
 			return property;
 		}
 
-		public PropertyMetadata GetMetadata(Type forType)
-		{
-			return this.Metadata;
-		}
-
 		internal object DefaultValue
 		{
 			get
@@ -118,8 +113,6 @@ namespace System.Windows
 		internal event Action<DependencyObject, DependencyPropertyChangedEventArgs> EffectiveValueChanged;
 
 		public Dispatcher Dispatcher { get { return Dispatcher.Current; } }
-
-		public bool CheckAccess() { return true; }
 
 		public object GetValue(DependencyProperty dp)
 		{

@@ -23,7 +23,6 @@ namespace System.Windows
 		public static readonly DependencyProperty DataContextProperty = DependencyProperty.Register("DataContext", typeof(object), typeof(FrameworkElement), null);
 		public static readonly DependencyProperty TagProperty = DependencyProperty.Register("Tag", typeof(object), typeof(FrameworkElement), null);
 		public static readonly DependencyProperty NameProperty = DependencyProperty.Register("Name", typeof(string), typeof(FrameworkElement), new PropertyMetadata(string.Empty));
-		public static readonly DependencyProperty FlowDirectionProperty = DependencyProperty.Register("FlowDirection", typeof(FlowDirection), typeof(FrameworkElement), null);
 		public static readonly DependencyProperty ActualWidthProperty = DependencyProperty.Register("ActualWidth", typeof(double), typeof(FrameworkElement), null);
 		public static readonly DependencyProperty ActualHeightProperty = DependencyProperty.Register("ActualHeight", typeof(double), typeof(FrameworkElement), null);
 
@@ -47,13 +46,8 @@ namespace System.Windows
 		public object DataContext { get { return this.GetValue(DataContextProperty); } set { this.SetValue(DataContextProperty, value); } }
 		public object Tag { get { return this.GetValue(TagProperty); } set { this.SetValue(TagProperty, value); } }
 		public string Name { get { return (string)this.GetValue(NameProperty); } set { this.SetValue(NameProperty, value); } }
-		public FlowDirection FlowDirection { get { return (FlowDirection)this.GetValue(FlowDirectionProperty); } set { this.SetValue(FlowDirectionProperty, value); } }
 		public double ActualWidth { get { return (double)this.GetValue(ActualWidthProperty); } }
 		public double ActualHeight { get { return (double)this.GetValue(ActualHeightProperty); } }
-		public ResourceDictionary Resources { get; set; } = new ResourceDictionary();
-		public TriggerCollection Triggers { get; } = new TriggerCollection();
-		public System.Windows.Input.Cursor Cursor { get; set; }
-		public string Language { get; set; }
 
 		/// <summary>The logical parent: the panel, content control or border that holds this element.</summary>
 		public DependencyObject Parent { get { return (DependencyObject)this.LogicalParent ?? this.VisualParent; } }
@@ -62,7 +56,6 @@ namespace System.Windows
 		public event RoutedEventHandler Unloaded;
 		public event SizeChangedEventHandler SizeChanged;
 		public event EventHandler LayoutUpdated;
-		public event DependencyPropertyChangedEventHandler DataContextChanged;
 
 		internal override void OnLoaded() { this.Loaded?.Invoke(this, new RoutedEventArgs { OriginalSource = this }); }
 		internal override void OnUnloaded() { this.Unloaded?.Invoke(this, new RoutedEventArgs { OriginalSource = this }); }
@@ -86,7 +79,6 @@ namespace System.Windows
 			base.OnPropertyChanged(e);
 			if (e.Property == DataContextProperty)
 			{
-				this.DataContextChanged?.Invoke(this, e);
 				foreach (BindingExpression b in new List<BindingExpression>(this.bindings.Values)) b.Refresh();
 				foreach (UIElement child in this.VisualChildren.ToArray())
 					if (child is FrameworkElement fe && !fe.HasLocalValue(DataContextProperty)) fe.InheritedDataContextChanged(e);
@@ -111,16 +103,6 @@ namespace System.Windows
 			this.bindings[dp] = expression;
 			expression.Refresh();
 			return expression;
-		}
-
-		public BindingExpression GetBindingExpression(DependencyProperty dp)
-		{
-			return this.bindings.TryGetValue(dp, out BindingExpression b) ? b : null;
-		}
-
-		internal void ClearBinding(DependencyProperty dp)
-		{
-			if (this.bindings.Remove(dp, out BindingExpression b)) b.Detach();
 		}
 
 		// ---- styles ----
@@ -252,18 +234,4 @@ namespace System.Windows
 			return finalSize;
 		}
 	}
-
-	public delegate void DependencyPropertyChangedEventHandler(object sender, DependencyPropertyChangedEventArgs e);
-
-	public partial class ResourceDictionary : Dictionary<object, object>
-	{
-		public new bool Contains(object key) { return this.ContainsKey(key); }
-	}
-
-	public partial class TriggerCollection : System.Collections.ObjectModel.Collection<object> { }
-}
-
-namespace System.Windows.Input
-{
-	public sealed partial class Cursor { }
 }

@@ -44,16 +44,8 @@ namespace System.Windows.Media
 		public static Color Transparent { get { return C(0x00FFFFFF); } }
 		public static Color Red { get { return C(0xFFFF0000); } }
 		public static Color Green { get { return C(0xFF008000); } }
-		public static Color Blue { get { return C(0xFF0000FF); } }
 		public static Color Gray { get { return C(0xFF808080); } }
-		public static Color DarkGray { get { return C(0xFFA9A9A9); } }
-		public static Color LightGray { get { return C(0xFFD3D3D3); } }
-		public static Color Yellow { get { return C(0xFFFFFF00); } }
-		public static Color Orange { get { return C(0xFFFFA500); } }
 		public static Color Magenta { get { return C(0xFFFF00FF); } }
-		public static Color Cyan { get { return C(0xFF00FFFF); } }
-		public static Color Purple { get { return C(0xFF800080); } }
-		public static Color Brown { get { return C(0xFFA52A2A); } }
 	}
 
 	public abstract partial class Brush : DependencyObject
@@ -65,7 +57,6 @@ namespace System.Windows.Media
 
 	public partial class SolidColorBrush : Brush
 	{
-		public SolidColorBrush() { }
 		public SolidColorBrush(Color color) { this.Color = color; }
 		public Color Color { get; set; }
 		public override string ToString() { return this.Color.ToString(); }
@@ -75,7 +66,6 @@ namespace System.Windows.Media
 	{
 		internal virtual Matrix Value { get { return Matrix.Identity; } }
 		public virtual Point Transform(Point point) { return this.Value.Apply(point); }
-		public virtual bool TryTransform(Point inPoint, out Point outPoint) { outPoint = this.Transform(inPoint); return true; }
 		public Rect TransformBounds(Rect rect)
 		{
 			Point a = this.Transform(new Point(rect.Left, rect.Top)), b = this.Transform(new Point(rect.Right, rect.Bottom));
@@ -134,17 +124,6 @@ namespace System.Windows.Media
 		internal override Matrix Value { get { return new Matrix(1, 0, 0, 1, this.X, this.Y); } }
 	}
 
-	public partial class ScaleTransform : Transform
-	{
-		public static readonly DependencyProperty ScaleXProperty = DependencyProperty.Register("ScaleX", typeof(double), typeof(ScaleTransform), new PropertyMetadata(1.0));
-		public static readonly DependencyProperty ScaleYProperty = DependencyProperty.Register("ScaleY", typeof(double), typeof(ScaleTransform), new PropertyMetadata(1.0));
-		public double ScaleX { get { return (double)this.GetValue(ScaleXProperty); } set { this.SetValue(ScaleXProperty, value); } }
-		public double ScaleY { get { return (double)this.GetValue(ScaleYProperty); } set { this.SetValue(ScaleYProperty, value); } }
-		public double CenterX { get; set; }
-		public double CenterY { get; set; }
-		internal override Matrix Value { get { return new Matrix(this.ScaleX, 0, 0, this.ScaleY, this.CenterX - this.ScaleX * this.CenterX, this.CenterY - this.ScaleY * this.CenterY); } }
-	}
-
 	public partial class RotateTransform : Transform
 	{
 		public static readonly DependencyProperty AngleProperty = DependencyProperty.Register("Angle", typeof(double), typeof(RotateTransform), null);
@@ -177,98 +156,37 @@ namespace System.Windows.Media
 		}
 	}
 
-	public partial class CompositeTransform : Transform
-	{
-		public double TranslateX { get; set; }
-		public double TranslateY { get; set; }
-		public double ScaleX { get; set; } = 1;
-		public double ScaleY { get; set; } = 1;
-		public double Rotation { get; set; }
-		internal override Matrix Value
-		{
-			get
-			{
-				Matrix m = new ScaleTransform { ScaleX = this.ScaleX, ScaleY = this.ScaleY }.Value;
-				m = m.Then(new RotateTransform { Angle = this.Rotation }.Value);
-				return m.Then(new Matrix(1, 0, 0, 1, this.TranslateX, this.TranslateY));
-			}
-		}
-	}
-
 	public abstract partial class Projection : DependencyObject { }
 
 	public partial class PlaneProjection : Projection
 	{
 		public double CenterOfRotationX { get; set; } = 0.5;
-		public double CenterOfRotationY { get; set; } = 0.5;
 		public double LocalOffsetX { get; set; }
-		public double LocalOffsetY { get; set; }
-		public double GlobalOffsetX { get; set; }
-		public double GlobalOffsetY { get; set; }
-		public double RotationX { get; set; }
-		public double RotationY { get; set; }
 	}
 
 	public abstract partial class Geometry : DependencyObject
 	{
-		public Transform Transform { get; set; }
-		public virtual Rect Bounds { get { return Rect.Empty; } }
 	}
 
 	public partial class RectangleGeometry : Geometry
 	{
 		public static readonly DependencyProperty RectProperty = DependencyProperty.Register("Rect", typeof(Rect), typeof(RectangleGeometry), null);
 		public Rect Rect { get { return (Rect)this.GetValue(RectProperty); } set { this.SetValue(RectProperty, value); } }
-		public double RadiusX { get; set; }
-		public double RadiusY { get; set; }
-		public override Rect Bounds { get { return this.Rect; } }
 	}
-
-	public partial class EllipseGeometry : Geometry
-	{
-		public Point Center { get; set; }
-		public double RadiusX { get; set; }
-		public double RadiusY { get; set; }
-	}
-
-	public partial class LineGeometry : Geometry
-	{
-		public Point StartPoint { get; set; }
-		public Point EndPoint { get; set; }
-	}
-
-	public partial class GeometryCollection : Collection<Geometry> { }
-
-	public partial class GeometryGroup : Geometry
-	{
-		public GeometryCollection Children { get; set; } = new GeometryCollection();
-	}
-
-	public enum FillRule { EvenOdd = 0, Nonzero = 1 }
-	public enum SweepDirection { Counterclockwise = 0, Clockwise = 1 }
-	public enum PenLineJoin { Miter = 0, Bevel = 1, Round = 2 }
-	public enum PenLineCap { Flat = 0, Square = 1, Round = 2, Triangle = 3 }
-	public enum Stretch { None = 0, Fill = 1, Uniform = 2, UniformToFill = 3 }
-	public enum AlignmentX { Left = 0, Center = 1, Right = 2 }
-	public enum AlignmentY { Top = 0, Center = 1, Bottom = 2 }
 
 	public partial class PathFigureCollection : Collection<PathFigure> { }
 	public partial class PathSegmentCollection : Collection<PathSegment> { }
 	public partial class PointCollection : Collection<Point> { }
-	public partial class DoubleCollection : Collection<double> { }
 
 	public partial class PathGeometry : Geometry
 	{
 		public PathFigureCollection Figures { get; set; } = new PathFigureCollection();
-		public FillRule FillRule { get; set; }
 	}
 
 	public partial class PathFigure : DependencyObject
 	{
 		public Point StartPoint { get; set; }
 		public PathSegmentCollection Segments { get; set; } = new PathSegmentCollection();
-		public bool IsClosed { get; set; }
-		public bool IsFilled { get; set; } = true;
 	}
 
 	public abstract partial class PathSegment : DependencyObject { }
@@ -285,27 +203,7 @@ namespace System.Windows.Media
 		public Point Point3 { get; set; }
 	}
 
-	public partial class QuadraticBezierSegment : PathSegment
-	{
-		public Point Point1 { get; set; }
-		public Point Point2 { get; set; }
-	}
-
-	public partial class ArcSegment : PathSegment
-	{
-		public Point Point { get; set; }
-		public Size Size { get; set; }
-		public double RotationAngle { get; set; }
-		public bool IsLargeArc { get; set; }
-		public SweepDirection SweepDirection { get; set; }
-	}
-
 	public partial class PolyLineSegment : PathSegment
-	{
-		public PointCollection Points { get; set; } = new PointCollection();
-	}
-
-	public partial class PolyBezierSegment : PathSegment
 	{
 		public PointCollection Points { get; set; } = new PointCollection();
 	}

@@ -9,18 +9,15 @@ using Microsoft.Phone.Shell;
 
 namespace Microsoft.Phone.Controls
 {
-	public enum PageOrientation { None = 0, Portrait = 1, Landscape = 2, PortraitUp = 5, PortraitDown = 9, LandscapeLeft = 18, LandscapeRight = 34 }
-	public enum SupportedPageOrientation { Portrait = 1, Landscape = 2, PortraitOrLandscape = 3 }
+	public enum PageOrientation { Landscape = 2, PortraitUp = 5, LandscapeLeft = 18, LandscapeRight = 34 }
 
 	public partial class PhoneApplicationFrame : ContentControl
 	{
-		public PageOrientation Orientation { get; set; } = PageOrientation.PortraitUp;
 	}
 
 	public partial class PhoneApplicationPage : UserControl
 	{
 		public PageOrientation Orientation { get; set; } = PageOrientation.PortraitUp;
-		public SupportedPageOrientation SupportedOrientations { get; set; }
 		public IApplicationBar ApplicationBar { get; set; }
 		public event EventHandler<CancelEventArgs> BackKeyPress;
 
@@ -42,15 +39,11 @@ namespace Microsoft.Phone.Shell
 	public partial interface IApplicationBar
 	{
 		bool IsVisible { get; set; }
-		bool IsMenuEnabled { get; set; }
-		double Opacity { get; set; }
 	}
 
 	public partial class ApplicationBar : IApplicationBar
 	{
 		public bool IsVisible { get; set; } = true;
-		public bool IsMenuEnabled { get; set; } = true;
-		public double Opacity { get; set; } = 1;
 	}
 }
 
@@ -72,8 +65,6 @@ namespace System.IO.IsolatedStorage
 		}
 
 		public bool Contains(string key) { return this.ContainsKey(key); }
-
-		public void Save() { }
 	}
 }
 
@@ -81,7 +72,6 @@ namespace System.ComponentModel
 {
 	public static partial class DesignerProperties
 	{
-		public static readonly System.Windows.DependencyProperty IsInDesignModeProperty = System.Windows.DependencyProperty.RegisterAttached("IsInDesignMode", typeof(bool), typeof(DesignerProperties), null);
 		public static bool IsInDesignTool { get { return false; } }
 		public static bool GetIsInDesignMode(System.Windows.DependencyObject element) { return false; }
 	}

@@ -11,34 +11,15 @@ namespace System.Windows.Shapes
 		public static readonly DependencyProperty FillProperty = DependencyProperty.Register("Fill", typeof(Brush), typeof(Shape), null);
 		public static readonly DependencyProperty StrokeProperty = DependencyProperty.Register("Stroke", typeof(Brush), typeof(Shape), null);
 		public static readonly DependencyProperty StrokeThicknessProperty = DependencyProperty.Register("StrokeThickness", typeof(double), typeof(Shape), new PropertyMetadata(1.0));
-		public static readonly DependencyProperty StretchProperty = DependencyProperty.Register("Stretch", typeof(Stretch), typeof(Shape), null);
 
 		public Brush Fill { get { return (Brush)this.GetValue(FillProperty); } set { this.SetValue(FillProperty, value); } }
 		public Brush Stroke { get { return (Brush)this.GetValue(StrokeProperty); } set { this.SetValue(StrokeProperty, value); } }
 		public double StrokeThickness { get { return (double)this.GetValue(StrokeThicknessProperty); } set { this.SetValue(StrokeThicknessProperty, value); } }
-		public Stretch Stretch { get { return (Stretch)this.GetValue(StretchProperty); } set { this.SetValue(StretchProperty, value); } }
 		internal override bool HitsSelf { get { return this.Fill != null || this.Stroke != null; } }
-		public DoubleCollection StrokeDashArray { get; set; }
-		public PenLineJoin StrokeLineJoin { get; set; }
-		public PenLineCap StrokeStartLineCap { get; set; }
-		public PenLineCap StrokeEndLineCap { get; set; }
-		public double StrokeMiterLimit { get; set; } = 10;
 	}
 
 	public sealed partial class Rectangle : Shape
 	{
-		public double RadiusX { get; set; }
-		public double RadiusY { get; set; }
-	}
-
-	public sealed partial class Ellipse : Shape { }
-
-	public sealed partial class Line : Shape
-	{
-		public double X1 { get; set; }
-		public double Y1 { get; set; }
-		public double X2 { get; set; }
-		public double Y2 { get; set; }
 	}
 
 	public sealed partial class Path : Shape
@@ -48,11 +29,6 @@ namespace System.Windows.Shapes
 	}
 
 	public sealed partial class Polygon : Shape
-	{
-		public PointCollection Points { get; set; } = new PointCollection();
-	}
-
-	public sealed partial class Polyline : Shape
 	{
 		public PointCollection Points { get; set; } = new PointCollection();
 	}

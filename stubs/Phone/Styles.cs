@@ -11,12 +11,9 @@ namespace System.Windows
 	public partial class Style : DependencyObject
 	{
 		public Style() { }
-		public Style(Type targetType) { this.TargetType = targetType; }
 		public Type TargetType { get; set; }
 		public Style BasedOn { get; set; }
 		public SetterBaseCollection Setters { get; } = new SetterBaseCollection();
-		public bool IsSealed { get { return false; } }
-		public void Seal() { }
 	}
 
 	public partial class SetterBaseCollection : Collection<Setter> { }
@@ -24,7 +21,6 @@ namespace System.Windows
 	public partial class Setter : DependencyObject
 	{
 		public Setter() { }
-		public Setter(DependencyProperty property, object value) { this.Property = property; this.Value = value; }
 		public DependencyProperty Property { get; set; }
 		public object Value { get; set; }
 		/// <summary>A property named in XAML ("Background" or "Grid.Row"); resolved against the element's type.</summary>
@@ -52,7 +48,6 @@ namespace System.Windows
 
 	public partial class ControlTemplate : FrameworkTemplate
 	{
-		public Type TargetType { get; set; }
 	}
 
 	public partial class DataTemplate : FrameworkTemplate

@@ -14,17 +14,10 @@ namespace System.Windows.Threading
 		internal TimeSpan Now { get; set; }
 		internal readonly List<DispatcherTimer> Timers = new List<DispatcherTimer>();
 
-		public bool CheckAccess() { return true; }
-
 		public DispatcherOperation BeginInvoke(Action a)
 		{
 			lock (this.queue) this.queue.Enqueue(a);
 			return new DispatcherOperation();
-		}
-
-		public DispatcherOperation BeginInvoke(Delegate d, params object[] args)
-		{
-			return this.BeginInvoke(() => d.DynamicInvoke(args));
 		}
 
 		internal int PendingCount { get { lock (this.queue) return this.queue.Count; } }
@@ -101,12 +94,9 @@ namespace System.Windows
 		public Application()
 		{
 			Current = this;
-			this.Resources = new ResourceDictionary();
 		}
 
 		public static Application Current { get; private set; }
-		public ResourceDictionary Resources { get; set; }
-		public event EventHandler<ApplicationUnhandledExceptionEventArgs> UnhandledException;
 
 		public UIElement RootVisual
 		{
@@ -118,16 +108,5 @@ namespace System.Windows
 				value?.EnterLiveTree();
 			}
 		}
-	}
-
-	public partial class ApplicationUnhandledExceptionEventArgs : EventArgs
-	{
-		public Exception ExceptionObject { get; set; }
-		public bool Handled { get; set; }
-	}
-
-	public partial class Deployment : DependencyObject
-	{
-		public static Deployment Current { get; } = new Deployment();
 	}
 }

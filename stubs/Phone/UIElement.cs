@@ -33,7 +33,6 @@ namespace System.Windows
 		public static readonly DependencyProperty RenderTransformOriginProperty = DependencyProperty.Register("RenderTransformOrigin", typeof(Point), typeof(UIElement), null);
 		public static readonly DependencyProperty ProjectionProperty = DependencyProperty.Register("Projection", typeof(Projection), typeof(UIElement), null);
 		public static readonly DependencyProperty IsHitTestVisibleProperty = DependencyProperty.Register("IsHitTestVisible", typeof(bool), typeof(UIElement), new PropertyMetadata(true));
-		public static readonly DependencyProperty UseLayoutRoundingProperty = DependencyProperty.Register("UseLayoutRounding", typeof(bool), typeof(UIElement), new PropertyMetadata(true));
 
 		internal readonly List<UIElement> VisualChildren = new List<UIElement>();
 		internal UIElement VisualParent;
@@ -47,22 +46,13 @@ namespace System.Windows
 		public Point RenderTransformOrigin { get { return (Point)this.GetValue(RenderTransformOriginProperty); } set { this.SetValue(RenderTransformOriginProperty, value); } }
 		public Projection Projection { get { return (Projection)this.GetValue(ProjectionProperty); } set { this.SetValue(ProjectionProperty, value); } }
 		public bool IsHitTestVisible { get { return (bool)this.GetValue(IsHitTestVisibleProperty); } set { this.SetValue(IsHitTestVisibleProperty, value); } }
-		public bool UseLayoutRounding { get { return (bool)this.GetValue(UseLayoutRoundingProperty); } set { this.SetValue(UseLayoutRoundingProperty, value); } }
-		public CacheMode CacheMode { get; set; }
 
 		public Size DesiredSize { get; internal set; }
 		public Size RenderSize { get; internal set; }
 
 		public event MouseButtonEventHandler MouseLeftButtonDown;
 		public event MouseButtonEventHandler MouseLeftButtonUp;
-		public event MouseEventHandler MouseMove;
-		public event MouseEventHandler MouseEnter;
-		public event MouseEventHandler MouseLeave;
-		public event RoutedEventHandler GotFocus;
-		public event RoutedEventHandler LostFocus;
 		public event EventHandler<GestureEventArgs> Tap;
-		public event EventHandler<GestureEventArgs> DoubleTap;
-		public event EventHandler<GestureEventArgs> Hold;
 		public event EventHandler<ManipulationStartedEventArgs> ManipulationStarted;
 		public event EventHandler<ManipulationDeltaEventArgs> ManipulationDelta;
 		public event EventHandler<ManipulationCompletedEventArgs> ManipulationCompleted;
@@ -224,14 +214,11 @@ namespace System.Windows
 		// ---- input ----
 
 		protected virtual void OnTap(GestureEventArgs e) { }
-		protected virtual void OnDoubleTap(GestureEventArgs e) { }
-		protected virtual void OnHold(GestureEventArgs e) { }
 		protected virtual void OnManipulationStarted(ManipulationStartedEventArgs e) { }
 		protected virtual void OnManipulationDelta(ManipulationDeltaEventArgs e) { }
 		protected virtual void OnManipulationCompleted(ManipulationCompletedEventArgs e) { }
 		internal virtual void OnMouseLeftButtonDownInternal(MouseButtonEventArgs e) { }
 		internal virtual void OnMouseLeftButtonUpInternal(MouseButtonEventArgs e) { }
-		internal virtual void OnMouseMoveInternal(MouseEventArgs e) { }
 
 		public bool CaptureMouse() { return true; }
 		public void ReleaseMouseCapture() { }
@@ -248,15 +235,8 @@ namespace System.Windows
 		}
 
 		internal void RaiseTap(GestureEventArgs e) { this.OnTap(e); if (!e.Handled) this.Tap?.Invoke(this, e); }
-		internal void RaiseDoubleTap(GestureEventArgs e) { this.OnDoubleTap(e); if (!e.Handled) this.DoubleTap?.Invoke(this, e); }
-		internal void RaiseHold(GestureEventArgs e) { this.OnHold(e); if (!e.Handled) this.Hold?.Invoke(this, e); }
 		internal void RaiseMouseLeftButtonDown(MouseButtonEventArgs e) { this.OnMouseLeftButtonDownInternal(e); if (!e.Handled) this.MouseLeftButtonDown?.Invoke(this, e); }
 		internal void RaiseMouseLeftButtonUp(MouseButtonEventArgs e) { this.OnMouseLeftButtonUpInternal(e); if (!e.Handled) this.MouseLeftButtonUp?.Invoke(this, e); }
-		internal void RaiseMouseMove(MouseEventArgs e) { this.OnMouseMoveInternal(e); if (!e.Handled) this.MouseMove?.Invoke(this, e); }
-		internal void RaiseMouseEnter(MouseEventArgs e) { this.MouseEnter?.Invoke(this, e); }
-		internal void RaiseMouseLeave(MouseEventArgs e) { this.MouseLeave?.Invoke(this, e); }
-		internal void RaiseGotFocus(RoutedEventArgs e) { this.GotFocus?.Invoke(this, e); }
-		internal void RaiseLostFocus(RoutedEventArgs e) { this.LostFocus?.Invoke(this, e); }
 		internal void RaiseManipulationStarted(ManipulationStartedEventArgs e) { this.OnManipulationStarted(e); if (!e.Handled) this.ManipulationStarted?.Invoke(this, e); }
 		internal void RaiseManipulationDelta(ManipulationDeltaEventArgs e) { this.OnManipulationDelta(e); if (!e.Handled) this.ManipulationDelta?.Invoke(this, e); }
 		internal void RaiseManipulationCompleted(ManipulationCompletedEventArgs e) { this.OnManipulationCompleted(e); if (!e.Handled) this.ManipulationCompleted?.Invoke(this, e); }
@@ -266,8 +246,6 @@ namespace System.Windows
 	{
 		bool Handled { get; }
 	}
-
-	public abstract partial class CacheMode : DependencyObject { }
 
 	/// <summary>Runs measure and arrange over a tree and raises SizeChanged and LayoutUpdated afterwards.</summary>
 	internal static class LayoutManager

@@ -46,12 +46,6 @@ namespace System.Windows
 		public static Rect Empty { get { return new Rect(double.PositiveInfinity, double.PositiveInfinity, double.NegativeInfinity, double.NegativeInfinity); } }
 		public bool IsEmpty { get { return this.Width < 0; } }
 		public bool Contains(Point p) { return p.X >= this.X && p.X <= this.X + this.Width && p.Y >= this.Y && p.Y <= this.Y + this.Height; }
-		public void Intersect(Rect r)
-		{
-			double left = Math.Max(this.X, r.X), top = Math.Max(this.Y, r.Y);
-			double right = Math.Min(this.Right, r.Right), bottom = Math.Min(this.Bottom, r.Bottom);
-			this = right < left || bottom < top ? Empty : new Rect(left, top, right - left, bottom - top);
-		}
 		public void Union(Rect r)
 		{
 			if (this.IsEmpty) { this = r; return; }
@@ -82,8 +76,6 @@ namespace System.Windows
 
 	public partial struct CornerRadius
 	{
-		public CornerRadius(double uniformRadius) : this(uniformRadius, uniformRadius, uniformRadius, uniformRadius) { }
-		public CornerRadius(double topLeft, double topRight, double bottomRight, double bottomLeft) { this.TopLeft = topLeft; this.TopRight = topRight; this.BottomRight = bottomRight; this.BottomLeft = bottomLeft; }
 		public double TopLeft { get; set; }
 		public double TopRight { get; set; }
 		public double BottomRight { get; set; }
@@ -100,50 +92,25 @@ namespace System.Windows
 		public TimeSpan TimeSpan { get; }
 		public bool HasTimeSpan { get; }
 		public static Duration Automatic { get { return new Duration(); } }
-		public static implicit operator Duration(TimeSpan timeSpan) { return new Duration(timeSpan); }
 	}
 
 	public enum GridUnitType { Auto = 0, Pixel = 1, Star = 2 }
 
 	public partial struct GridLength
 	{
-		public GridLength(double pixels) : this(pixels, GridUnitType.Pixel) { }
 		public GridLength(double value, GridUnitType type) { this.Value = value; this.GridUnitType = type; }
 		public double Value { get; }
 		public GridUnitType GridUnitType { get; }
 		public bool IsAuto { get { return this.GridUnitType == GridUnitType.Auto; } }
 		public bool IsStar { get { return this.GridUnitType == GridUnitType.Star; } }
 		public bool IsAbsolute { get { return this.GridUnitType == GridUnitType.Pixel; } }
-		public static GridLength Auto { get { return new GridLength(1, GridUnitType.Auto); } }
 	}
 
 	public enum Visibility { Visible = 0, Collapsed = 1 }
-	public enum HorizontalAlignment { Left = 0, Center = 1, Right = 2, Stretch = 3 }
-	public enum VerticalAlignment { Top = 0, Center = 1, Bottom = 2, Stretch = 3 }
-	public enum TextAlignment { Center = 0, Left = 1, Right = 2, Justify = 3 }
+	public enum HorizontalAlignment { Center = 1, Right = 2, Stretch = 3 }
+	public enum VerticalAlignment { Center = 1, Bottom = 2, Stretch = 3 }
+	public enum TextAlignment { Center = 0, Left = 1 }
 	public enum TextWrapping { Wrap = 1, NoWrap = 2 }
-	public enum FlowDirection { LeftToRight = 0, RightToLeft = 1 }
-
-	public partial struct FontWeight
-	{
-		internal int Weight;
-		public static bool operator ==(FontWeight a, FontWeight b) { return a.Weight == b.Weight; }
-		public static bool operator !=(FontWeight a, FontWeight b) { return a.Weight != b.Weight; }
-		public override bool Equals(object o) { return o is FontWeight w && w.Weight == this.Weight; }
-		public override int GetHashCode() { return this.Weight; }
-	}
-
-	public static partial class FontWeights
-	{
-		public static FontWeight Normal { get { return new FontWeight { Weight = 400 }; } }
-		public static FontWeight Bold { get { return new FontWeight { Weight = 700 }; } }
-	}
-
-	public partial class FontFamily
-	{
-		public FontFamily(string familyName) { this.Source = familyName; }
-		public string Source { get; }
-	}
 
 	public partial class PropertyPath
 	{
@@ -154,25 +121,3 @@ namespace System.Windows
 	}
 }
 
-namespace System.Windows
-{
-	public partial struct FontStyle
-	{
-		internal int Style;
-		public override bool Equals(object o) { return o is FontStyle s && s.Style == this.Style; }
-		public override int GetHashCode() { return this.Style; }
-	}
-
-	public static partial class FontStyles
-	{
-		public static FontStyle Normal { get { return new FontStyle(); } }
-		public static FontStyle Italic { get { return new FontStyle { Style = 1 }; } }
-	}
-
-	public partial struct FontStretch
-	{
-		internal int Stretch;
-		public override bool Equals(object o) { return o is FontStretch s && s.Stretch == this.Stretch; }
-		public override int GetHashCode() { return this.Stretch; }
-	}
-}

@@ -369,25 +369,15 @@ namespace System.Windows.Xaml
 			if (t == typeof(int)) return int.Parse(text, inv);
 			if (t == typeof(bool)) return bool.Parse(text);
 			if (t.IsEnum) return Enum.Parse(t, text, true);
-			double[] numbers = t == typeof(Thickness) || t == typeof(CornerRadius) || t == typeof(Point) || t == typeof(Size) || t == typeof(Rect)
+			double[] numbers = t == typeof(Thickness) || t == typeof(Point) || t == typeof(Size) || t == typeof(Rect)
 				? text.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(n => double.Parse(n, inv)).ToArray() : null;
 			if (t == typeof(Thickness))
 				return numbers.Length == 1 ? new Thickness(numbers[0]) : numbers.Length == 2 ? new Thickness(numbers[0], numbers[1], numbers[0], numbers[1]) : new Thickness(numbers[0], numbers[1], numbers[2], numbers[3]);
-			if (t == typeof(CornerRadius)) return numbers.Length == 1 ? new CornerRadius(numbers[0]) : new CornerRadius(numbers[0], numbers[1], numbers[2], numbers[3]);
 			if (t == typeof(Point)) return new Point(numbers[0], numbers[1]);
 			if (t == typeof(Size)) return new Size(numbers[0], numbers[1]);
 			if (t == typeof(Rect)) return new Rect(numbers[0], numbers[1], numbers[2], numbers[3]);
 			if (t == typeof(Color)) return Color.Parse(text);
 			if (typeof(Brush).IsAssignableFrom(t)) return new SolidColorBrush(Color.Parse(text));
-			if (t == typeof(GridLength))
-			{
-				if (text == "Auto") return GridLength.Auto;
-				if (text.EndsWith("*")) return new GridLength(text.Length == 1 ? 1 : double.Parse(text.TrimEnd('*'), inv), GridUnitType.Star);
-				return new GridLength(double.Parse(text, inv));
-			}
-			if (t == typeof(FontFamily)) return new FontFamily(text);
-			if (t == typeof(FontWeight)) return text == "Bold" ? FontWeights.Bold : FontWeights.Normal;
-			if (t == typeof(FontStyle)) return text == "Italic" ? FontStyles.Italic : FontStyles.Normal;
 			if (t == typeof(TimeSpan)) return TimeSpan.Parse(text, inv);
 			if (t == typeof(Duration)) return new Duration(TimeSpan.Parse(text, inv));
 			if (t == typeof(PropertyPath)) return new PropertyPath(text);
