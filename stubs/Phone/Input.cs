@@ -1,4 +1,4 @@
-// Stand-in for the Windows Phone 8 XAML runtime (System.Windows.Input): event data for touch, mouse and keys.
+// Stand-in for the Windows Phone 8 XAML runtime (System.Windows.Input): event data for touch and mouse.
 using System;
 
 namespace System.Windows.Input
