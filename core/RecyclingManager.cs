@@ -63,9 +63,6 @@ namespace Infragistics
         public bool ReleaseElement(ISupportRecycling item, Panel panel)
         {
             FrameworkElement element = item.AttachedElement;
-            if (element == null)
-                return true;
-
             if (!item.OnElementReleasing(element))
                 return false;
 

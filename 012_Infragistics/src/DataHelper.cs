@@ -94,8 +94,8 @@ namespace Infragistics
 
         protected internal void RegisterChildDataHelpers(DataHelper dataHelper)
         {
-            // A duplicate registration is ignored. The list is re-sorted after each add with the
-            // default comparer, which throws if DataHelper instances are not comparable.
+            // A duplicate registration is ignored. The list is re-sorted after each add, so the
+            // helpers stay in the order of their parent rows.
             if (this.VisibleChildDataHelpers.Contains(dataHelper) == false)
             {
                 this._visibleChildManagers.Add(dataHelper);

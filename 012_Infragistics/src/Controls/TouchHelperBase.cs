@@ -73,8 +73,7 @@ namespace Infragistics.Controls
 
         private void Element_ManipulationStarted(object sender, ManipulationStartedEventArgs e)
         {
-            this._tracking = this.TouchInfo == null ||
-                this.TouchInfo.GetScrollModeFromPoint(e.ManipulationOrigin, e.OriginalSource as UIElement) != TouchScrollMode.None;
+            this._tracking = this.TouchInfo.GetScrollModeFromPoint(e.ManipulationOrigin, e.OriginalSource as UIElement) != TouchScrollMode.None;
 
             if (this._tracking)
                 this.OnTouchStarted();
