@@ -82,6 +82,8 @@ namespace Design.Tests
 			// The toolkit store lists 66 types; of them the described assembly holds only DatePicker.
 			var table = Read("CyviDor.Toolkit.v15.1.Design");
 			Assert.Equal(new[] { "DatePicker" }, table.AttributedTypes.Select(t => t.Name));
+			// Its texts are also read through its strings class, under that class's own resource name.
+			Assert.Equal("The FilterMode of the AutoCompleteBox.", Infragistics.Controls.Editors.Design.strings.AutoCompleteBox_FilterMode_Property);
 		}
 
 		[Fact]
