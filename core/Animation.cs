@@ -18,7 +18,8 @@ namespace Infragistics
         public int Duration { get; set; }
 
         /// <summary>
-        /// Gets or sets the easing applied to the progress; none means linear.
+        /// Gets or sets the easing applied to the progress, counted from the run's end, so that an EaseIn
+        /// run slows down to rest; none means linear.
         /// </summary>
         public IEasingFunction EasingFunction { get; set; }
 
@@ -71,7 +72,7 @@ namespace Infragistics
             {
                 value = (double)this.Time / this.Duration;
                 if (this.EasingFunction != null)
-                    value = this.EasingFunction.Ease(value);
+                    value = 1 - this.EasingFunction.Ease(1 - value);
             }
             else
             {

@@ -106,7 +106,7 @@ namespace XamList.Tests
 		}
 
 		[Fact]
-		public void APanMovesTheListAndAFlickCarriesItOnByTheClockToRestWithinBounds()
+		public void APanMovesTheListAndAFlickCarriesItOnByTheClockAndSlowsToRestWithinBounds()
 		{
 			List<Row> rows = Rows(1000);
 			Show(rows, out ListItemsPanel panel);
@@ -117,11 +117,12 @@ namespace XamList.Tests
 
 			StandInHost.Drag(panel.VisibleItems[0].Control, new[] { new Point(0, -height) }, new Point(0, -3000));
 			Assert.Same(rows[4], panel.VisibleItems[0].Data);
-			StandInHost.Advance(TimeSpan.FromSeconds(1));
+			// Half way through its 100 frames the flick has come more than half of its way.
+			StandInHost.Advance(TimeSpan.FromSeconds(0.8));
 			int moving = panel.VisibleItems[0].Index;
 			StandInHost.Advance(TimeSpan.FromSeconds(3));
 			int rest = panel.VisibleItems[0].Index;
-			Assert.InRange(moving, 5, rest - 1);
+			Assert.InRange(moving, 5 + (rest - 4) / 2, rest - 1);
 			Assert.InRange(rest, 3 + (int)(3000 / height), 5 + (int)(3000 / height));
 
 			// A flick back past the top bounces back to the first row.
