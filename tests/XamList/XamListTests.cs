@@ -133,6 +133,18 @@ namespace XamList.Tests
 		}
 
 		[Fact]
+		public void AFilterAppliedWhileScrolledFarDownShowsTheMatchingRowsFromTheTop()
+		{
+			var list = Show(Rows(400), out ListItemsPanel panel);
+			panel.ScrollToIndex(300);
+			StandInHost.Layout();
+
+			list.Filter(new FilterPreset { Field = "Name", Operator = ComparisonOperator.EndsWith, Value = "7" });
+			StandInHost.Layout();
+			Assert.Equal(new object[] { "Row 7", "Row 17", "Row 27" }, Shown(panel).Take(3));
+		}
+
+		[Fact]
 		public void ChildCollectionsShownUnderTheirParentsFlattenIntoOneIndexSpace()
 		{
 			List<Row> parents = Rows(5);

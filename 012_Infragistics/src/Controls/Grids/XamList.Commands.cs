@@ -224,6 +224,8 @@ namespace Infragistics.Controls.Grids
             DataManagerBase manager = this.DataHelper.DataManager;
             if (manager != null)
                 manager.ApplyView(this.CreateView);
+            // The new view shows its rows from the top, as a new ItemsSource does.
+            this.InvalidateScrollPanel(true, true, true);
         }
 
         private void DrillDown(object target, bool animate)
