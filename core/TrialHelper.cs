@@ -25,6 +25,8 @@ namespace Infragistics
 		private static void AddWatermark(object sender, RoutedEventArgs e)
 		{
 			Control control = (Control)sender;
+			// Loaded comes before the layout pass that applies the template, so the template is applied here.
+			control.ApplyTemplate();
 			if (VisualTreeHelper.GetChildrenCount(control) == 0)
 				return;
 			Panel root = VisualTreeHelper.GetChild(control, 0) as Panel;

@@ -47,6 +47,9 @@ namespace System.Windows.Controls
 
 		public bool ApplyTemplate() { return this.EnsureTemplate(); }
 
+		// As on the phone, the default style comes when the control joins the tree and the template in its measure.
+		internal override void OnEnteringLiveTree() { this.EnsureThemeStyle(); }
+
 		/// <summary>Applies the default style that the assembly's Themes/generic.xaml gives the control's key type.</summary>
 		internal void EnsureThemeStyle()
 		{

@@ -149,8 +149,6 @@ namespace System.Windows
 			return null;
 		}
 
-		internal override void OnEnteringLiveTree() { this.EnsureTemplate(); }
-
 		// ---- layout ----
 
 		internal override Size MeasureCore(Size availableSize)

@@ -92,7 +92,7 @@ namespace System.Windows
 		internal virtual bool HitsSelf { get { return true; } }
 
 		/// <summary>
-		/// Joins the frame's tree: the template is applied at once; Loaded is raised on a later dispatcher turn, as on the
+		/// Joins the frame's tree: a control gets its default style at once; Loaded is raised on a later dispatcher turn, as on the
 		/// phone, so an element that leaves and joins again within one turn sees neither Unloaded nor a second Loaded.
 		/// </summary>
 		internal void EnterLiveTree()

@@ -175,6 +175,16 @@ namespace Tests.Treemap
 		}
 
 		[Fact]
+		public void AFontSizeMapperSizesTheNodesFromTheFirstLayout()
+		{
+			XamTreemap treemap = Treemap(Data(), t => t.ValueMappers.Add(new DoubleMapper
+			{
+				ValueTypeName = "Country", ValuePath = "Population", TargetProperty = "FontSize", From = 8, To = 22
+			}));
+			Assert.Equal((22.0, 16, 8), (Node(treemap, "DE").FontSize, Node(treemap, "FR").FontSize, Node(treemap, "IN").FontSize));
+		}
+
+		[Fact]
 		public void TapRaisesNodeTapForTheInnermostNode()
 		{
 			XamTreemap treemap = Treemap(Data());
