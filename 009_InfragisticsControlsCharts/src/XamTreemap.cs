@@ -26,6 +26,7 @@ namespace Infragistics.Controls.Charts
         private const string ErrorMessageName = "ErrorMessage";
 
         private TextBlock _errorMessageText;
+        private bool _noValidNodes;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="XamTreemap"/> class.
@@ -356,6 +357,7 @@ namespace Infragistics.Controls.Charts
                 return;
             }
             this.ExceptionOccured = true;
+            this._noValidNodes = message == SR.GetString("NoValidNodes");
             if (this._errorMessageText != null)
             {
                 this._errorMessageText.Text = message;
@@ -394,13 +396,19 @@ namespace Infragistics.Controls.Charts
 
         /// <summary>
         /// Resets the given mappers' values on every node (all mappings for an empty list), collects
-        /// the data ranges again and applies the mappers to the nodes shown.
+        /// the data ranges again and applies the mappers to the nodes shown. A live change of the
+        /// data calls it once the change is made, so data made valid takes the no-valid-nodes
+        /// message away here.
         /// </summary>
         internal void UpdateMappings(List<ValueMapper> mappers)
         {
             if (this.RootNodeInfo == null)
             {
                 return;
+            }
+            if (this.ExceptionOccured && this._noValidNodes && this.IsValid())
+            {
+                this.ClearErrorMessage();
             }
             this.RootNodeInfo.ResetMappings(true, mappers);
             this.ValueMappers.ResetMappingValues();

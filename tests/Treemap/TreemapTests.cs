@@ -212,6 +212,21 @@ namespace Tests.Treemap
 		}
 
 		[Fact]
+		public void TheNoValidNodesMessageGoesWhenAnItemMakesTheDataValid()
+		{
+			ObservableCollection<Region> data = new ObservableCollection<Region>();
+			XamTreemap treemap = Treemap(data);
+			TextBlock error = Descendants<TextBlock>(treemap).Single(b => b.Name == "ErrorMessage");
+			Assert.Equal(Visibility.Visible, error.Visibility);
+
+			data.Add(new Region { Name = "Asia", Countries = { C("CN", 40), C("IN", 20) } });
+			StandInHost.Layout();
+			Assert.Equal(new[] { "Asia" }, Texts(Root(treemap)));
+			AssertProportional(Node(treemap, "Asia"), 40, 20);
+			Assert.Equal(Visibility.Collapsed, error.Visibility);
+		}
+
+		[Fact]
 		public void AutomationPeerListsTheViewsAndSwitchesTheLayout()
 		{
 			XamTreemap treemap = Treemap(Data());
