@@ -175,6 +175,16 @@ namespace Tests.Treemap
 		}
 
 		[Fact]
+		public void AFontSizeMapperSizesTheNodesFromTheFirstLayout()
+		{
+			XamTreemap treemap = Treemap(Data(), t => t.ValueMappers.Add(new DoubleMapper
+			{
+				ValueTypeName = "Country", ValuePath = "Population", TargetProperty = "FontSize", From = 8, To = 22
+			}));
+			Assert.Equal((22.0, 16, 8), (Node(treemap, "DE").FontSize, Node(treemap, "FR").FontSize, Node(treemap, "IN").FontSize));
+		}
+
+		[Fact]
 		public void TapRaisesNodeTapForTheInnermostNode()
 		{
 			XamTreemap treemap = Treemap(Data());
@@ -199,6 +209,21 @@ namespace Tests.Treemap
 			XamTreemap treemap = Treemap(Data(), t => t.NodeBinders[1].ValuePath = valuePath);
 			TextBlock error = Descendants<TextBlock>(treemap).Single(b => b.Name == "ErrorMessage");
 			Assert.Equal((message, Visibility.Visible), (error.Text, error.Visibility));
+		}
+
+		[Fact]
+		public void TheNoValidNodesMessageGoesWhenAnItemMakesTheDataValid()
+		{
+			ObservableCollection<Region> data = new ObservableCollection<Region>();
+			XamTreemap treemap = Treemap(data);
+			TextBlock error = Descendants<TextBlock>(treemap).Single(b => b.Name == "ErrorMessage");
+			Assert.Equal(Visibility.Visible, error.Visibility);
+
+			data.Add(new Region { Name = "Asia", Countries = { C("CN", 40), C("IN", 20) } });
+			StandInHost.Layout();
+			Assert.Equal(new[] { "Asia" }, Texts(Root(treemap)));
+			AssertProportional(Node(treemap, "Asia"), 40, 20);
+			Assert.Equal(Visibility.Collapsed, error.Visibility);
 		}
 
 		[Fact]
