@@ -72,7 +72,7 @@ namespace Infragistics.Controls.Charts
 		typeof(EdgeAlignment), typeof(BulletGraphTickMarkGroup), new PropertyMetadata(EdgeAlignment.OuterSide, OnTickMarkPropertyChanged));
 
 		/// <summary>
-		/// Gets or sets the edge of the scale the tick marks stand on: the outer (top) or the inner (bottom) one.
+		/// Gets or sets the edge of the scale the tick marks stand on: the outer (top or left) or the inner (bottom or right) one.
 		/// </summary>
 		public EdgeAlignment EdgeAlignment
 		{
@@ -105,16 +105,19 @@ namespace Infragistics.Controls.Charts
 
 			Canvas canvas = new Canvas();
 			double interval = this.Interval > 0 ? this.Interval : scale.ActualInterval;
-			double top = this.EdgeAlignment == EdgeAlignment.OuterSide ? 0 : scale.Breadth - this.Length;
+			double edge = this.EdgeAlignment == EdgeAlignment.OuterSide ? 0 : scale.Breadth - this.Length;
+			// A vertical scale runs along y, so its tick marks lie across it, standing on its left or right edge.
+			bool vertical = scale.Orientation == Orientation.Vertical;
 			GaugeScaleBase.ScaleLoop(interval, 0, 0, scale.IntervalStart, scale.ScaleEnd, scale.ActualInterval, value =>
 			{
 				BulletGraphTickMark tickMark = new BulletGraphTickMark();
 				tickMark.Value = value;
 				tickMark.Stroke = this.Stroke;
-				tickMark.Width = this.Thickness;
-				tickMark.Height = this.Length;
-				Canvas.SetLeft(tickMark, scale.Map(value) - this.Thickness / 2);
-				Canvas.SetTop(tickMark, top);
+				tickMark.Width = vertical ? this.Length : this.Thickness;
+				tickMark.Height = vertical ? this.Thickness : this.Length;
+				double position = scale.Map(value) - this.Thickness / 2;
+				Canvas.SetLeft(tickMark, vertical ? edge : position);
+				Canvas.SetTop(tickMark, vertical ? position : edge);
 				canvas.Children.Add(tickMark);
 			});
 			this.RootElement.Content = canvas;

@@ -7,7 +7,7 @@ namespace Infragistics.Controls.Gauges
 {
 	/// <summary>
 	/// Lays out the labels of a <see cref="BulletGraphLabelGroup"/>: each one centred on the position of its
-	/// value along the scale, at the bottom of the panel.
+	/// value along the scale, at the bottom of the panel (at its right when the scale is vertical).
 	/// </summary>
 	internal class LabelPanel : Panel
 	{
@@ -29,12 +29,14 @@ namespace Infragistics.Controls.Gauges
 
 		protected override Size ArrangeOverride(Size finalSize)
 		{
+			bool vertical = this.Scale != null && this.Scale.Orientation == Orientation.Vertical;
 			foreach (UIElement child in this.Children)
 			{
 				Label label = child as Label;
 				double position = (label != null && this.Scale != null) ? this.Scale.Map(label.Value) : 0;
 				Size size = child.DesiredSize;
-				child.Arrange(new Rect(position - size.Width / 2, finalSize.Height - size.Height, size.Width, size.Height));
+				child.Arrange(vertical ? new Rect(finalSize.Width - size.Width, position - size.Height / 2, size.Width, size.Height)
+					: new Rect(position - size.Width / 2, finalSize.Height - size.Height, size.Width, size.Height));
 			}
 			return finalSize;
 		}

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -61,6 +62,22 @@ namespace Tests.BulletGraph
 			Panel panel = (Panel)VisualTreeHelper.GetParent(labels[2]);
 			Point p = labels[2].TransformToVisual(panel).Transform(new Point(labels[2].RenderSize.Width / 2, 0));
 			Assert.Equal(100, p.X, 6);
+		}
+
+		[Fact]
+		public void AVerticalScalePutsTicksAndLabelsAlongY()
+		{
+			QuantitativeScale scale = new QuantitativeScale { Minimum = 50, Maximum = 250, Interval = 50, Orientation = Orientation.Vertical };
+			XamBulletGraph graph = new XamBulletGraph { Width = 80, Height = 400, InnerMargin = new Thickness(0), Scale = scale };
+			StandInHost.Start(graph);
+			StandInHost.Drain();
+			StandInHost.Layout();
+			// The scale grows upward, 2 pixels a unit: 50 at the bottom (y 400), 250 at the top.
+			double[] at = { 400, 300, 200, 100, 0 };
+			Assert.Equal(at, Descendants<BulletGraphTickMark>(scale.TickMarkGroup).Select(t => Canvas.GetTop(t) + t.Height / 2));
+			List<Infragistics.Controls.Charts.Label> labels = Descendants<Infragistics.Controls.Charts.Label>(scale.LabelGroup).ToList();
+			Panel panel = (Panel)VisualTreeHelper.GetParent(labels[0]);
+			Assert.Equal(at, labels.Select(l => Math.Round(l.TransformToVisual(panel).Transform(new Point(0, l.RenderSize.Height / 2)).Y, 6)));
 		}
 
 		[Fact]
