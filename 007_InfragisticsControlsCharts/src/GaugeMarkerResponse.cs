@@ -372,6 +372,20 @@ namespace Infragistics.Controls.Charts
 			}
 		} // NewValue
 
+		/// <summary>
+		/// Feeds a marker's change of value. On the first change there is no previous value yet, so the old
+		/// value is fed first to give the response a starting point; otherwise there would be no transition
+		/// from it.
+		/// </summary>
+		internal void NewValue(double oldValue, double newValue)
+		{
+			if (double.IsNaN(this.PreviousValue))
+			{
+				this.NewValue(oldValue);
+			}
+			this.NewValue(newValue);
+		} // NewValue
+
 		#endregion //Public Methods
 
 		#endregion // Methods

@@ -228,15 +228,7 @@ namespace Infragistics.Controls.Charts
                 this.OnValueChanged();
                 _skipInvalidate = false;
 
-                // On the first change there is no previous value yet, so the old value is fed
-                // first to give the response a starting point; otherwise there would be no
-                // transition from it.
-                if (Double.IsNaN(this.Response.PreviousValue))
-                {
-                    this.Response.NewValue(oldValue);
-                }
-
-                this.Response.NewValue(newValue);
+                this.Response.NewValue(oldValue, newValue);
             }
             else
             {

@@ -16,6 +16,7 @@ namespace Infragistics.Controls.Charts
 		public RadialGaugeNeedle()
 		{
 			this.DefaultStyleKey = typeof(RadialGaugeNeedle);
+			this.Response = new GaugeMarkerResponse();
 		}
 
 		#region Properties
@@ -39,7 +40,15 @@ namespace Infragistics.Controls.Charts
 		private static void OnValueChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
 		{
 			RadialGaugeNeedle needle = (RadialGaugeNeedle)sender;
-			needle.Invalidate();
+			// With Response enabled the response turns the needle step by step instead of at once.
+			if (needle.Response.Enabled)
+			{
+				needle.Response.NewValue((double)e.OldValue, (double)e.NewValue);
+			}
+			else
+			{
+				needle.Invalidate();
+			}
 			if (needle.ValueChanged != null)
 			{
 				needle.ValueChanged(needle, new ValueChangedEventArgs((double)e.NewValue));
@@ -88,6 +97,48 @@ namespace Infragistics.Controls.Charts
 		{
 			get { return (bool)this.GetValue(InverseBrushRotationProperty); }
 			set { this.SetValue(InverseBrushRotationProperty, value); }
+		}
+
+		private GaugeMarkerResponse _response;
+		/// <summary>
+		/// Gets or sets the <b>Response</b> that eases the needle toward a new value when it is enabled.
+		/// </summary>
+		public virtual GaugeMarkerResponse Response
+		{
+			get { return this._response; }
+			set
+			{
+				if (this._response != null)
+				{
+					this._response.ValueChanged -= this.Response_ValueChanged;
+				}
+				this._response = value;
+				if (value != null)
+				{
+					value.RadialGaugeScale = this.Scale;
+					value.ValueChanged += this.Response_ValueChanged;
+				}
+			}
+		}
+		private void Response_ValueChanged(object sender, EventArgs e)
+		{
+			if (this.Response.Enabled && this.Scale != null)
+			{
+				this.Scale.PositionNeedle(this, this.Response.GetCurrentValue());
+			}
+		}
+
+		/// <summary>
+		/// Gets the scale of the needle; the response maps its values against the same scale.
+		/// </summary>
+		protected internal override RadialGaugeScale Scale
+		{
+			get { return base.Scale; }
+			internal set
+			{
+				base.Scale = value;
+				this.Response.RadialGaugeScale = value;
+			}
 		}
 
 		#endregion // Properties

@@ -591,12 +591,17 @@ namespace Infragistics.Controls.Charts
         }
         internal void PositionNeedle(RadialGaugeNeedle needle)
         {
+            PositionNeedle(needle, needle.Value);
+        }
+        // Takes the value separately so the needle's response can turn it to an in-between value.
+        internal void PositionNeedle(RadialGaugeNeedle needle, double value)
+        {
             // Needles that are not yet in the visual tree have no transforms and are skipped.
             if (!this.NeedleRotates.ContainsKey(needle))
                 return;
 
             // Rotation
-            double mappedValue = this.Map(needle.Value);
+            double mappedValue = this.Map(value);
             // Extents are fractions of the radius measured out from the center. With Radius 100,
             // StartExtent -0.1 and EndExtent 0.8, the needle spans x = 90..180.
             double startX = (Radius + Radius * needle.StartExtent);

@@ -141,6 +141,34 @@ namespace Tests.Gauges
 		}
 
 		[Fact]
+		public void RadialNeedleWithResponseTurnsThroughTheAnglesBetween()
+		{
+			var gauge = new XamRadialGauge { Width = 200, Height = 200 };
+			var scale = new RadialGaugeScale { StartAngle = 180, EndAngle = 360 };
+			var needle = new RadialGaugeNeedle { Value = 50 };
+			scale.Needles.Add(needle);
+			gauge.Scales.Add(scale);
+			StandInHost.Start(gauge);
+			RotateTransform turn = ((TransformGroup)needle.RenderTransform).Children.OfType<RotateTransform>().Single();
+			needle.Response.Enabled = true;
+			needle.Response.ResponseTime = TimeSpan.FromMilliseconds(50);
+			needle.Response.RefreshRate = TimeSpan.FromMilliseconds(10);
+
+			needle.Value = 75;
+			var angles = new List<double> { turn.Angle };
+			// The response follows the wall clock, so the timer ticks after a little wait until the needle arrives.
+			for (int i = 0; i < 100 && angles.Last() != 315; i++)
+			{
+				Thread.Sleep(5);
+				StandInHost.Advance(TimeSpan.FromMilliseconds(10));
+				angles.Add(turn.Angle);
+			}
+			Assert.Equal(270, angles[0]);
+			Assert.Contains(angles, a => a > 270 && a < 315);
+			Assert.Equal(315, angles.Last());
+		}
+
+		[Fact]
 		public void LabelAddingBubblesFromGroupToGaugeAndChangesTheText()
 		{
 			var gauge = new XamLinearGauge { Width = 300, Height = 100 };
