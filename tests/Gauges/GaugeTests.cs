@@ -194,14 +194,17 @@ namespace Tests.Gauges
 			var linear = new XamLinearGauge { Width = 300, Height = 100 };
 			var radial = new XamRadialGauge { Width = 200, Height = 200 };
 			var bullet = new XamBulletGraph { Width = 300, Height = 80 };
+			var display = new XamSegmentedDisplay { Text = "12" };
 			var page = new StackPanel();
 			page.Children.Add(linear);
 			page.Children.Add(radial);
 			page.Children.Add(bullet);
+			page.Children.Add(display);
 			StandInHost.Start(page);
+			display.Text = "3.4";
 
-			foreach (Control gauge in new Control[] { linear, radial, bullet })
-				Assert.Contains(((Panel)VisualTreeHelper.GetChild(gauge, 0)).Children, c => c is TextBlock t && t.Name == Infragistics.TrialHelper.WatermarkName);
+			foreach (Control gauge in new Control[] { linear, radial, bullet, display })
+				Assert.Single(Infragistics.XamVisualTreeHelper.FindAllVisualDescendantsByName<TextBlock>(gauge, Infragistics.TrialHelper.WatermarkName));
 		}
 
 		class Tolerance : IEqualityComparer<double>

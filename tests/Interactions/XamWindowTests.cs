@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.IO.IsolatedStorage;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
@@ -49,6 +51,25 @@ namespace Tests.Interactions
 			Assert.False(window.IsOpen);
 			Assert.True(page.ApplicationBar.IsVisible);
 			Assert.Empty(root.Children);
+		}
+
+		[Fact]
+		public void AWindowAndAMessageBoxOpenedFromCodeShowTheTrialWatermarkWhileOpen()
+		{
+			var root = new Grid();
+			var page = StandInHost.Start(root);
+			List<TextBlock> Watermarks() => Infragistics.XamVisualTreeHelper.FindAllVisualDescendantsByName<TextBlock>(root, Infragistics.TrialHelper.WatermarkName);
+			var content = new Border { Width = 200, Height = 100 };
+			var window = new XamWindow { Content = content, HorizontalPosition = HorizontalPosition.Right, IsOpen = true };
+			StandInHost.Layout();
+			Assert.True(new Rect(PositionOnPage(content, page), content.RenderSize).Contains(PositionOnPage(Watermarks().Single(), page)));
+
+			window.IsOpen = false;
+			StandInHost.Layout();
+			Assert.Empty(Watermarks());
+			XamMessageBox.Show("Title", "Message", null, new XamMessageBoxCommand("Ok", () => { }));
+			StandInHost.Layout();
+			Assert.Single(Watermarks());
 		}
 
 		[Fact]
