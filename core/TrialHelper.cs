@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -60,6 +61,16 @@ namespace Infragistics
 			FrameworkElement content = e.NewValue as FrameworkElement;
 			if (content != null)
 				content.LayoutUpdated += (s, a) => { if (d.GetValue(ContentProperty) == content) AddOverHost(content); };
+			else if (e.NewValue != null && Application.Current.RootVisual is FrameworkElement frame)
+				frame.LayoutUpdated += (s, a) =>
+				{
+					// Content that is no element shows in a content control of a layer on the page's first panel.
+					Panel page = XamVisualTreeHelper.FindVisualDescendant<Panel>(frame);
+					if (d.GetValue(ContentProperty) == e.NewValue && page != null)
+						foreach (ContentControl host in page.Children.OfType<Canvas>().SelectMany(layer => layer.Children.OfType<ContentControl>()).ToList())
+							if (host.Content == e.NewValue)
+								AddOverHost(host);
+				};
 		}
 
 		/// <summary>

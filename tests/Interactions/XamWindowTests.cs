@@ -67,6 +67,10 @@ namespace Tests.Interactions
 			window.IsOpen = false;
 			StandInHost.Layout();
 			Assert.Empty(Watermarks());
+			var text = new XamWindow { Content = "Text", IsOpen = true };
+			StandInHost.Layout();
+			Assert.Single(Watermarks());
+			text.IsOpen = false;
 			XamMessageBox.Show("Title", "Message", null, new XamMessageBoxCommand("Ok", () => { }));
 			StandInHost.Layout();
 			Assert.Single(Watermarks());
