@@ -47,9 +47,8 @@ namespace Infragistics.Controls.Barcodes
                 for (int j = 0; j < bitmap.PixelWidth; j++)
                 {
                     int p = bitmap.Pixels[j + bitmap.PixelWidth * i];
-                    // The cast to byte keeps only the lowest eight bits, so the result is the blue
-                    // channel of the pixel.
-                    data[i][j] = (byte)((((p >> 16) & 0xff) << 16) | (((p >> 8) & 0xff) << 8) | ((p) & 0xff));
+                    // Weights green twice, as the zoomed path does: (R + 2G + B) / 4, which leaves grey as it is.
+                    data[i][j] = (byte)((((p >> 16) & 0xff) + (((p >> 8) & 0xff) << 1) + ((p) & 0xff)) >> 2);
                 }
             }
 

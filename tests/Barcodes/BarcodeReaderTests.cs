@@ -32,10 +32,10 @@ namespace Barcodes.Tests
 			return bounds;
 		}
 
-		private static WriteableBitmap Blank(int width, int height)
+		private static WriteableBitmap Blank(int width, int height, int paper = -1)
 		{
 			var bitmap = new WriteableBitmap(width, height);
-			Array.Fill(bitmap.Pixels, -1);
+			Array.Fill(bitmap.Pixels, paper);
 			return bitmap;
 		}
 
@@ -83,6 +83,16 @@ namespace Barcodes.Tests
 			reader.Decode(bitmap);
 			Assert.Equal(new[] { "QR in a bitmap", "CODE-128 ok" }, reader.ScanDataValue);
 			Assert.Equal(2, reader.Zones.Count);
+		}
+
+		[Fact]
+		public void ReadsASymbolOnAColouredLabel()
+		{
+			var bitmap = Blank(400, 120, unchecked((int)0xFFFFFF00));
+			Draw(bitmap, BarcodeFormat.CODE_128, "on yellow", 40, 30, 300, 60);
+			var reader = new BarcodeReader();
+			reader.Decode(bitmap);
+			Assert.Equal(new[] { "on yellow" }, reader.ScanDataValue);
 		}
 
 		[Fact]
