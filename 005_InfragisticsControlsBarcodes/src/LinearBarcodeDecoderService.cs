@@ -69,7 +69,7 @@ namespace Infragistics.Controls.Barcodes
             {
                 bool[] line = reversed ? black.Reverse().ToArray() : black;
                 DecodedData data;
-                while (decoded.Count < this.MaxSymbols && (data = this.DecodeFirst(line)) != null)
+                while (decoded.Count < this.MaxSymbols && (data = Parts(line).Select(this.DecodeFirst).FirstOrDefault(d => d != null)) != null)
                 {
                     data.IsReversed = reversed;
                     data.Thresh = thresh;
@@ -91,6 +91,32 @@ namespace Infragistics.Controls.Barcodes
             if ((types & symbology) != 0)
             {
                 this.readers.Add(new KeyValuePair<OneDReader, Symbology>(reader, symbology));
+            }
+        }
+
+        /// <summary>
+        /// The whole scanline, then each part of it between quiet zones alone, as a reader stops at its first
+        /// candidate: a white run QuietZoneModules times as wide as each bar beside it lies inside no symbol.
+        /// </summary>
+        private static IEnumerable<bool[]> Parts(bool[] line)
+        {
+            yield return line;
+            List<int> edges = Enumerable.Range(0, line.Length + 1).Where(i => i == 0 || i == line.Length || line[i] != line[i - 1]).ToList();
+
+            // Run k spans edges[k] to edges[k + 1]; a part ends where a quiet zone begins.
+            List<int> cuts = new List<int> { 0 };
+            for (int k = 1; k + 2 < edges.Count; k++)
+            {
+                if (!line[edges[k]] && edges[k + 1] - edges[k] >= QuietZoneModules * Math.Max(edges[k] - edges[k - 1], edges[k + 2] - edges[k + 1]))
+                {
+                    cuts.Add(edges[k]);
+                }
+            }
+
+            cuts.Add(line.Length);
+            for (int c = 1; cuts.Count > 2 && c < cuts.Count; c++)
+            {
+                yield return line.Select((black, i) => black && i >= cuts[c - 1] && i < cuts[c]).ToArray();
             }
         }
 

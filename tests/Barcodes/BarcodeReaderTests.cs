@@ -95,6 +95,20 @@ namespace Barcodes.Tests
 			Assert.Equal(new[] { "on yellow" }, reader.ScanDataValue);
 		}
 
+		// The asked ITF-14 stands between a Code 128 and an EAN-13 on the same rows.
+		[Fact]
+		public void TheAskedSymbologyIsReadBesideOthers()
+		{
+			var bitmap = Blank(700, 100);
+			Draw(bitmap, BarcodeFormat.CODE_128, "LEFT", 20, 20, 150, 60);
+			Rect itf = Draw(bitmap, BarcodeFormat.ITF, "12345678901231", 200, 20, 270, 60);
+			Draw(bitmap, BarcodeFormat.EAN_13, "5901234123457", 500, 20, 190, 60);
+			var reader = new BarcodeReader { SymbologyTypes = Symbology.Interleaved2Of5 };
+			reader.Decode(bitmap);
+			Assert.Equal(new[] { "12345678901231" }, reader.ScanDataValue);
+			Near(itf, reader.Zones[0]);
+		}
+
 		[Fact]
 		public void VerticalSymbolsAreFoundWhenVerticalIsAsked()
 		{
