@@ -34,14 +34,16 @@ namespace Infragistics.Controls.Barcodes
             Dictionary<DecodedData, int[]> extents = new Dictionary<DecodedData, int[]>();
             int end = vertical ? luminances[0].Length : luminances.Length;
 
-            // A symbol read in the zone is followed over the next lines of the image for as long as they read it.
-            for (int line = first; line < end && (line < first + lines || extents.Values.Any(e => e[3] == line - 1)); line++)
+            // A symbol read in the zone is followed over the next lines of the image for as long as they read it or, left
+            // unread, still hold bars where it lies.
+            for (int line = first; line < end && (line < first + lines || extents.Values.Any(e => e[4] == line - 1)); line++)
             {
                 BarcodeZone lineZone = vertical ?
                     new BarcodeZone(new PointInt(line, zone.LeftTopPoint.Y), new PointInt(line, zone.RightBottomPoint.Y), zone.ScanOrientation, this.IsZoomed) :
                     new BarcodeZone(new PointInt(zone.LeftTopPoint.X, line), new PointInt(zone.RightBottomPoint.X, line), zone.ScanOrientation, this.IsZoomed);
                 List<PointInt> points = new List<PointInt>();
-                foreach (DecodedData data in this.LineDecoder.Decode(lineZone.GetMiddleRow(luminances, ref points)))
+                byte[] pixels = lineZone.GetMiddleRow(luminances, ref points);
+                foreach (DecodedData data in this.LineDecoder.Decode(pixels))
                 {
                     int length = vertical ? zone.GetHeight() : zone.GetWidth();
                     int start = along + (data.IsReversed ? length - data.LastIndex : data.StartIndex);
@@ -56,13 +58,18 @@ namespace Infragistics.Controls.Barcodes
 
                         known = data;
                         decoded.Add(data);
-                        extents[data] = new int[] { start, last, line, line };
+                        extents[data] = new int[] { start, last, line, line, line };
                     }
 
                     int[] extent = extents[known];
                     extent[0] = Math.Min(extent[0], start);
                     extent[1] = Math.Max(extent[1], last);
-                    extent[3] = line;
+                    extent[3] = extent[4] = line;
+                }
+
+                foreach (int[] e in extents.Values.Where(e => e[4] == line - 1 && LinearBarcodeDecoderService.HasBars(pixels.Skip(e[0] - along).Take(e[1] - e[0] + 1))))
+                {
+                    e[4] = line;
                 }
             }
 

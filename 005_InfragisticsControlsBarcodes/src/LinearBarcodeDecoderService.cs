@@ -63,6 +63,11 @@ namespace Infragistics.Controls.Barcodes
         public List<DecodedData> Decode(byte[] pixels)
         {
             List<DecodedData> decoded = new List<DecodedData>();
+            if (!HasBars(pixels))
+            {
+                return decoded;
+            }
+
             byte thresh = (byte)((pixels.Min() + pixels.Max()) / 2);
             bool[] black = pixels.Select(p => p <= thresh).ToArray();
             foreach (bool reversed in new[] { false, true })
@@ -84,6 +89,15 @@ namespace Infragistics.Controls.Barcodes
             }
 
             return decoded;
+        }
+
+        /// <summary>
+        /// Whether the pixels have the contrast of bars: print quality grading fails a symbol whose darkest bar is more
+        /// than half as light as its lightest space.
+        /// </summary>
+        internal static bool HasBars(IEnumerable<byte> pixels)
+        {
+            return pixels.Min() * 2 <= pixels.Max();
         }
 
         private void AddReader(Symbology types, Symbology symbology, OneDReader reader)

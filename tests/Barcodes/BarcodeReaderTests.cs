@@ -39,6 +39,16 @@ namespace Barcodes.Tests
 			return bitmap;
 		}
 
+		// Paper of greys between 216 and 255, the same for a seed.
+		private static WriteableBitmap Noisy(int width, int height, int seed)
+		{
+			var random = new Random(seed);
+			var bitmap = new WriteableBitmap(width, height);
+			for (int i = 0; i < bitmap.Pixels.Length; i++)
+				bitmap.Pixels[i] = Black | 0x010101 * (255 - random.Next(40));
+			return bitmap;
+		}
+
 		// Code 128 (1 pixel modules), EAN-13 (2 pixel modules) and a QR code, one under another.
 		private static WriteableBitmap ThreeSymbols(out Rect code128, out Rect ean13, out Rect qr)
 		{
@@ -140,6 +150,20 @@ namespace Barcodes.Tests
 			Assert.Equal(new[] { "zoomed", "5901234123457" }, reader.ScanDataValue);
 			Near(qr, reader.Zones[0]);
 			Near(ean13, reader.Zones[1]);
+		}
+
+		[Fact]
+		public void TryHarderReadsNothingFromBlankPaperAndEachSymbolOnce()
+		{
+			var reader = new BarcodeReader { TryHarder = true };
+			Assert.Equal(0, reader.Decode(Noisy(300, 300, 7)));
+
+			WriteableBitmap bitmap = Noisy(400, 420, 100);
+			Draw(bitmap, BarcodeFormat.QR_CODE, "QR above", 100, 20, 150, 150);
+			Rect itf = Draw(bitmap, BarcodeFormat.ITF, "12345678901231", 20, 220, 360, 80);
+			reader.Decode(bitmap);
+			Assert.Equal(new[] { "QR above", "12345678901231" }, reader.ScanDataValue);
+			Near(itf, reader.Zones[1]);
 		}
 
 		[Fact]
