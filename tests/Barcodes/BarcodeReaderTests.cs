@@ -32,10 +32,20 @@ namespace Barcodes.Tests
 			return bounds;
 		}
 
-		private static WriteableBitmap Blank(int width, int height)
+		private static WriteableBitmap Blank(int width, int height, int paper = -1)
 		{
 			var bitmap = new WriteableBitmap(width, height);
-			Array.Fill(bitmap.Pixels, -1);
+			Array.Fill(bitmap.Pixels, paper);
+			return bitmap;
+		}
+
+		// Paper of greys between 216 and 255, the same for a seed.
+		private static WriteableBitmap Noisy(int width, int height, int seed)
+		{
+			var random = new Random(seed);
+			var bitmap = new WriteableBitmap(width, height);
+			for (int i = 0; i < bitmap.Pixels.Length; i++)
+				bitmap.Pixels[i] = Black | 0x010101 * (255 - random.Next(40));
 			return bitmap;
 		}
 
@@ -86,6 +96,30 @@ namespace Barcodes.Tests
 		}
 
 		[Fact]
+		public void ReadsASymbolOnAColouredLabel()
+		{
+			var bitmap = Blank(400, 120, unchecked((int)0xFFFFFF00));
+			Draw(bitmap, BarcodeFormat.CODE_128, "on yellow", 40, 30, 300, 60);
+			var reader = new BarcodeReader();
+			reader.Decode(bitmap);
+			Assert.Equal(new[] { "on yellow" }, reader.ScanDataValue);
+		}
+
+		// The asked ITF-14 stands between a Code 128 and an EAN-13 on the same rows.
+		[Fact]
+		public void TheAskedSymbologyIsReadBesideOthers()
+		{
+			var bitmap = Blank(700, 100);
+			Draw(bitmap, BarcodeFormat.CODE_128, "LEFT", 20, 20, 150, 60);
+			Rect itf = Draw(bitmap, BarcodeFormat.ITF, "12345678901231", 200, 20, 270, 60);
+			Draw(bitmap, BarcodeFormat.EAN_13, "5901234123457", 500, 20, 190, 60);
+			var reader = new BarcodeReader { SymbologyTypes = Symbology.Interleaved2Of5 };
+			reader.Decode(bitmap);
+			Assert.Equal(new[] { "12345678901231" }, reader.ScanDataValue);
+			Near(itf, reader.Zones[0]);
+		}
+
+		[Fact]
 		public void VerticalSymbolsAreFoundWhenVerticalIsAsked()
 		{
 			var bitmap = Blank(300, 400);
@@ -116,6 +150,20 @@ namespace Barcodes.Tests
 			Assert.Equal(new[] { "zoomed", "5901234123457" }, reader.ScanDataValue);
 			Near(qr, reader.Zones[0]);
 			Near(ean13, reader.Zones[1]);
+		}
+
+		[Fact]
+		public void TryHarderReadsNothingFromBlankPaperAndEachSymbolOnce()
+		{
+			var reader = new BarcodeReader { TryHarder = true };
+			Assert.Equal(0, reader.Decode(Noisy(300, 300, 7)));
+
+			WriteableBitmap bitmap = Noisy(400, 420, 100);
+			Draw(bitmap, BarcodeFormat.QR_CODE, "QR above", 100, 20, 150, 150);
+			Rect itf = Draw(bitmap, BarcodeFormat.ITF, "12345678901231", 20, 220, 360, 80);
+			reader.Decode(bitmap);
+			Assert.Equal(new[] { "QR above", "12345678901231" }, reader.ScanDataValue);
+			Near(itf, reader.Zones[1]);
 		}
 
 		[Fact]
