@@ -169,7 +169,7 @@ namespace System.Windows
 		public void InvalidateMeasure() { LayoutManager.Invalidate(); }
 		public void InvalidateArrange() { LayoutManager.Invalidate(); }
 
-		/// <summary>Runs layout on the tree this element belongs to.</summary>
+		/// <summary>Runs layout on the frame's tree when this element is in it; as on the phone, an element outside it is not laid out.</summary>
 		public void UpdateLayout() { LayoutManager.UpdateLayout(this); }
 
 		internal UIElement Root
@@ -262,7 +262,7 @@ namespace System.Windows
 
 		internal static void UpdateLayout(UIElement element)
 		{
-			if (InPass) return;
+			if (InPass || !element.IsLive) return;
 			UIElement root = element.Root;
 			for (int pass = 0; pass < 10; pass++)
 			{

@@ -3,6 +3,7 @@ using System.IO.IsolatedStorage;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
 using System.Windows.Shapes;
 using Infragistics.Controls.Interactions;
 using Microsoft.Phone.Shell;
@@ -96,6 +97,35 @@ namespace Tests.Interactions
 			Assert.True(closedOnBack);
 			Assert.Empty(root.Children);
 			Assert.False(StandInHost.BackKey());
+		}
+
+		[Fact]
+		public void AWindowOpenedFromCodeKeepsItsContentWhenMovedOrMadeFullScreenWhileOpen()
+		{
+			var root = new Grid();
+			var page = StandInHost.Start(root);
+			var content = new Border { Width = 120, Height = 80 };
+			var window = new XamWindow { Content = content, HorizontalPosition = HorizontalPosition.Left, VerticalPosition = VerticalPosition.Center, HorizontalOffset = 15, VerticalOffset = 5 };
+			window.IsOpen = true;
+			StandInHost.Layout();
+			Assert.Equal(new Point(15, 365), PositionOnPage(content, page));
+
+			window.HorizontalPosition = HorizontalPosition.Center;
+			window.VerticalPosition = VerticalPosition.Top;
+			StandInHost.Layout();
+			Assert.Equal(new Point(195, 5), PositionOnPage(content, page));
+			DependencyObject ancestor = content;
+			while (ancestor != null && ancestor != root) ancestor = VisualTreeHelper.GetParent(ancestor);
+			Assert.Same(root, ancestor);
+
+			window.IsFullScreen = true;
+			StandInHost.Layout();
+			Assert.Equal(new Point(0, 0), PositionOnPage(content, page));
+			Assert.Equal(new Size(480, 800), content.RenderSize);
+			window.IsFullScreen = false;
+			StandInHost.Layout();
+			Assert.Equal(new Point(195, 5), PositionOnPage(content, page));
+			Assert.Equal(new Size(120, 80), content.RenderSize);
 		}
 
 		[Fact]
