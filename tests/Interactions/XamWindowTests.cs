@@ -3,7 +3,6 @@ using System.IO.IsolatedStorage;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Media;
 using System.Windows.Shapes;
 using Infragistics.Controls.Interactions;
 using Microsoft.Phone.Shell;
@@ -114,9 +113,7 @@ namespace Tests.Interactions
 			window.VerticalPosition = VerticalPosition.Top;
 			StandInHost.Layout();
 			Assert.Equal(new Point(195, 5), PositionOnPage(content, page));
-			DependencyObject ancestor = content;
-			while (ancestor != null && ancestor != root) ancestor = VisualTreeHelper.GetParent(ancestor);
-			Assert.Same(root, ancestor);
+			Assert.Same(root, Infragistics.Controls.Primitives.PresentationUtilities.GetVisualAncestor<Grid>(content, g => g == root, null));
 
 			window.IsFullScreen = true;
 			StandInHost.Layout();
