@@ -173,7 +173,7 @@ namespace Infragistics.Controls.Interactions
 			XamInfoBox owner = d as XamInfoBox;
 			// Repositions only while open, since _page is set by Open, which returns early in
 			// design mode.
-			if (owner.IsOpen && !DesignerProperties.GetIsInDesignMode(owner))
+			if (owner.IsOpen && owner._page != null && !DesignerProperties.GetIsInDesignMode(owner))
 				owner.UpdatePositioning();
 		}
 		#endregion //RelativeToElement
@@ -808,8 +808,8 @@ namespace Infragistics.Controls.Interactions
 		private void EnqueueOpen()
 		{
 			// Defers Open to a later dispatcher turn. Open re-enqueues itself on every turn until
-			// its checks pass.
-			_contentWrapper.Dispatcher.BeginInvoke(() => Open());
+			// its checks pass, as long as IsOpen is still true.
+			_contentWrapper.Dispatcher.BeginInvoke(() => { if (IsOpen) Open(); });
 		}
 		#endregion //EnqueueOpen
 
@@ -2206,6 +2206,10 @@ namespace Infragistics.Controls.Interactions
 				// side gets square corners.
 				if (pointerShape == PointerShape.TagPointer)
 				{
+					// A tag is built only for the four sides, so a corner target leaves the outline as it is.
+					if (useAlternativeMethod)
+						return;
+
 					// Placement values are used as segment indices here and below. Each side value
 					// must index its line and each corner value its bezier, in the layout the
 					// constructor checks.
