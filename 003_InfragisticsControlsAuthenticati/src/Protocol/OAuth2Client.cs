@@ -105,7 +105,18 @@ namespace Infragistics.Controls.Authentication.Protocol
                 wc.BeginGetResponse(s2 =>
                 {
                     var query = (HttpWebRequest)s2.AsyncState;
-                    var response = query.EndGetResponse(s2);
+                    WebResponse response;
+                    try
+                    {
+                        response = query.EndGetResponse(s2);
+                    }
+                    catch (WebException ex)
+                    {
+                        ret.Success = false;
+                        ret.Error = ex.Message;
+                        callback(ret);
+                        return;
+                    }
                     var responseStream = new StreamReader(response.GetResponseStream());
                     var result = responseStream.ReadToEndWithoutAskingForStreamLength();
                     var results = SimpleJson.DeserializeObject<Dictionary<string, object>>(result);
@@ -139,7 +150,18 @@ namespace Infragistics.Controls.Authentication.Protocol
             wc.BeginGetResponse(s2 =>
             {
                 var query = (HttpWebRequest)s2.AsyncState;
-                var response = query.EndGetResponse(s2);
+                WebResponse response;
+                try
+                {
+                    response = query.EndGetResponse(s2);
+                }
+                catch (WebException ex)
+                {
+                    authenticationResult.Success = false;
+                    authenticationResult.Error = ex.Message;
+                    callback(authenticationResult);
+                    return;
+                }
                 var responseStream = new StreamReader(response.GetResponseStream());
                 var result = responseStream.ReadToEndWithoutAskingForStreamLength();
                 var results = SimpleJson.DeserializeObject<Dictionary<string, object>>(result);
@@ -147,9 +169,9 @@ namespace Infragistics.Controls.Authentication.Protocol
                 authenticationResult.UserData = new Dictionary<string, string>(results.Count);
                 foreach (var item in results.Keys)
                 {
-                    // Unlike the overload above, a null value here throws, and no callback is
-                    // made.
-                    authenticationResult.UserData.Add(item, results[item].ToString());
+                    // As in the overload above, null values are skipped.
+                    if (results[item] != null)
+                        authenticationResult.UserData.Add(item, results[item].ToString());
                 }
                 authenticationResult.UserId = authenticationResult.UserData[_providerSettings.UserIdKey];
                 callback(authenticationResult);
@@ -158,9 +180,9 @@ namespace Infragistics.Controls.Authentication.Protocol
 
         public string GetAuthorizationQueryString(string baseUri, AuthenticationResult result)
         {
-            // A "?" is added only if the base address has none. An existing query is not given a
-            // separating "&", so the key is appended straight after it.
-            return baseUri + (baseUri.Contains('?') ? String.Empty : "?") + _providerSettings.AccessTokenQueryStringKey + "="
+            // A "?" is added only if the base address has none. An existing query is given a
+            // separating "&" unless it already ends with "?" or "&".
+            return baseUri + (baseUri.Contains('?') ? (baseUri.EndsWith("?") || baseUri.EndsWith("&") ? String.Empty : "&") : "?") + _providerSettings.AccessTokenQueryStringKey + "="
                 + result.AuthenticationToken;
         }
 
@@ -194,7 +216,18 @@ namespace Infragistics.Controls.Authentication.Protocol
 
                         req.BeginGetResponse(asynchronousResult2 =>
                         {
-                            var response = (HttpWebResponse)req.EndGetResponse(asynchronousResult2);
+                            HttpWebResponse response;
+                            try
+                            {
+                                response = (HttpWebResponse)req.EndGetResponse(asynchronousResult2);
+                            }
+                            catch (WebException ex)
+                            {
+                                ret.Error = ex.Message;
+                                ret.Success = false;
+                                callback(ret);
+                                return;
+                            }
                             var responseStream = new StreamReader(response.GetResponseStream());
                             var result = responseStream.ReadToEndWithoutAskingForStreamLength();
                             var results = SimpleJson.DeserializeObject<Dictionary<string, object>>(result);
