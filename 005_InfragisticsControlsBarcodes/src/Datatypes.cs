@@ -66,7 +66,7 @@ namespace Infragistics.Controls.Barcodes
         /// <summary>
         /// Linear barcode.
         /// </summary>
-        Linear = Code128 | Code39Ext | Ean13 | Ean8 | UpcA | UpcE | Interleaved2Of5,
+        Linear = Code128 | Code39 | Code39Ext | Ean13 | Ean8 | UpcA | UpcE | Interleaved2Of5,
 
         /// <summary>
         /// All barcode symbologies.

@@ -131,7 +131,7 @@ namespace Barcodes.Tests
 			reader.ScanOrientation = SymbolOrientation.Vertical;
 			Assert.Equal(2, reader.Decode(bitmap));
 			Assert.Equal(new[] { "DOWN", "UP" }, reader.ScanDataValue);
-			Assert.Equal(new[] { Symbology.Code128, Symbology.Code39Ext }, reader.ScanDataSymbology);
+			Assert.Equal(new[] { Symbology.Code128, Symbology.Code39 }, reader.ScanDataSymbology);
 			Near(down, reader.Zones[0]);
 			Near(up, reader.Zones[1]);
 			Assert.Equal(SymbolOrientation.Vertical, reader.Zones[1].ScanOrientation);
