@@ -499,9 +499,9 @@ namespace Infragistics.Controls.Barcodes
 
 		private void OnApplicationIndicatorChanged(string oldValue, string newValue)
 		{
-			// The error is raised only when the value is null or empty and also fails validation;
-			// a non-empty value always schedules a re-arrange.
-			if (string.IsNullOrEmpty(newValue) &&
+			// The error is raised only when the value is non-empty and also fails validation;
+			// a null or empty value always schedules a re-arrange.
+			if (!string.IsNullOrEmpty(newValue) &&
                 !QRCodeEncoder.IsApplicationIndicatorValid(newValue))
 			{
                 string error = SR.GetString("InvalidPropertyValue")
