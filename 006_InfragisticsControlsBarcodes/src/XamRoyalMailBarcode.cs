@@ -67,14 +67,15 @@ namespace Infragistics.Controls.Barcodes
 				int end = this.BarcodeGrid.ColumnsDefinition.Count;
 
 				// Each label spans exactly the columns its character's bars used.
-				this.AddText(v.ToString(), start, end - start, startRow + 3, 1);
+				if (this.ShowText)
+					this.AddText(v.ToString(), start, end - start, startRow + 3, 1);
 			}
 
 			int start1 = this.BarcodeGrid.ColumnsDefinition.Count;
 			char checkSum = RoyalMailAlgorithm.GenerateCheckSum(this.Data);
 			AddMailCharBars(RoyalMailAlgorithm.RoyalMailChars[checkSum], startRow);
 			int end1 = this.BarcodeGrid.ColumnsDefinition.Count;
-			TextBlock textBlock = this.AddText(checkSum.ToString(), start1, end1 - start1, startRow + 3, 1);
+			TextBlock textBlock = this.ShowText ? this.AddText(checkSum.ToString(), start1, end1 - start1, startRow + 3, 1) : null;
 			AddMailCharBars(RoyalMailAlgorithm.RoyalMailChars[')'], startRow);
 
 			this.AddHorizontalQuietZone(RightQuietZoneWidth);
@@ -155,7 +156,7 @@ namespace Infragistics.Controls.Barcodes
         public static readonly DependencyProperty ShowTextProperty =
             DependencyProperty.Register("ShowText",
             typeof(bool), typeof(XamRoyalMailBarcode),
-            new PropertyMetadata(true));
+            new PropertyMetadata(true, (d, e) => ((XamRoyalMailBarcode)d).View.ScheduleArrange()));
 
         /// <summary>
         /// Gets or sets ShowText.

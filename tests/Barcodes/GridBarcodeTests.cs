@@ -145,6 +145,10 @@ namespace Barcodes.Tests
 			Assert.Equal(4, Bar(8 + 8 * 10));
 			var labels = ((Grid)VisualTreeHelper.GetChild(barcode, 0)).Children.OfType<TextBlock>().Select(t => t.Text);
 			Assert.Equal("ROYALMAILX", string.Concat(labels));
+			barcode.ShowText = false;
+			StandInHost.Layout();
+			Assert.Empty(((Grid)VisualTreeHelper.GetChild(barcode, 0)).Children.OfType<TextBlock>());
+			Assert.Equal(5 + 2 + 10 * 8 + 2 + 5, Cells(barcode).GetLength(0));
 
 			Assert.NotEmpty(Errors(() => { barcode.Data = "SN3 4RD"; StandInHost.Layout(); }));
 			Assert.Equal(0, Cells(barcode).GetLength(0));
