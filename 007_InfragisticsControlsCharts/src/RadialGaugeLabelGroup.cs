@@ -19,6 +19,7 @@ namespace Infragistics.Controls.Charts
 		#region Members
 		private const string RADIALGAUGELABELSET_elementRootName = "RootElement";
 		private EventHandler<LabelAddingEventArgs> _labelAdding;
+		private Size _lastDrawSize = Size.Empty;
 		/// <summary>
 		/// Raised once per label, before its text is assigned.
 		/// </summary>
@@ -174,15 +175,20 @@ namespace Infragistics.Controls.Charts
 			base.OnApplyTemplate();
 
 			this.RootElement = this.GetTemplateChild(RADIALGAUGELABELSET_elementRootName) as ContentPresenter;
+			this._lastDrawSize = Size.Empty;
 		}
 
 		/// <summary>
 		/// During measure, ActualWidth may not reflect the new size yet, so labels are laid out
-		/// from the offered size instead.
+		/// from the offered size instead. They are rebuilt only when that size changes, since
+		/// Draw invalidates this measure again.
 		/// </summary>
 		protected override Size MeasureOverride(Size availableSize)
 		{
-			this.Draw(availableSize);
+			if (availableSize != this._lastDrawSize)
+			{
+				this.Draw(availableSize);
+			}
 			return base.MeasureOverride(availableSize);
 		}
 
@@ -195,6 +201,8 @@ namespace Infragistics.Controls.Charts
 			// were.
 			if (availableSize.Width <= 0 || availableSize.Height <= 0)
 				return;
+
+			this._lastDrawSize = availableSize;
 
 			// A fresh canvas replaces the previous content, so every pass rebuilds all labels from
 			// scratch.
