@@ -141,16 +141,23 @@ namespace Infragistics.Controls.Charts
 						}
 					}
 					break;
-				// Old scales are detached and the new ones wired up, but nothing is drawn here.
+				// Old scales are detached and removed from the panel, and the new ones wired up and drawn.
 				case NotifyCollectionChangedAction.Replace:
 					if (null != e.OldItems)
 					{
 						foreach (LinearGaugeScale scale in e.OldItems)
 						{
                             scale.LabelAdding -= (EventHandler<LabelAddingEventArgs>)scale_LabelAdding;
+							if(panel != null && panel.Children.Contains(scale.RootElement))
+								panel.Children.Remove(scale.RootElement);
 						}
 					}
 					SetScalesSettings(e.NewItems);
+					if (null != e.NewItems && null != panel)
+					{
+						foreach (LinearGaugeScale scale in e.NewItems)
+							scale.Draw(panel);
+					}
 					break;
 				default:
 					break;
@@ -260,8 +267,9 @@ namespace Infragistics.Controls.Charts
 
 			base.MeasureOverride(availableSize);
 
-			// Assumes the template has been applied; RootElement is null before then.
-			this.RootElement.Measure(availableSize);
+			// RootElement is null before the template is applied or when the template lacks it.
+			if (null != this.RootElement)
+				this.RootElement.Measure(availableSize);
 
 			// return the needed size
 			return availableSize;
