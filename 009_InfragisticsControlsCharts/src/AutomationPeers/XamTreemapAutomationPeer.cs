@@ -31,6 +31,7 @@ namespace Infragistics.Controls.Charts.AutomationPeers
         };
 
         private XamTreemap _treemap;
+        private int _lastView;
 
         /// <summary>
         /// The LayoutTypeChanged handler is never removed, so the treemap keeps this peer reachable
@@ -40,6 +41,7 @@ namespace Infragistics.Controls.Charts.AutomationPeers
             : base(treemap)
         {
             Treemap = treemap;
+            _lastView = CurrentView;
             // do the event registration
             Treemap.LayoutTypeChanged += new EventHandler<LayoutTypeChangedEventArgs>(Treemap_LayoutTypeChanged);
         }
@@ -133,11 +135,13 @@ namespace Infragistics.Controls.Charts.AutomationPeers
 
         private void RaiseLayoutTypeChangedEvent(LayoutType newLayoutType)
         {
+            int oldView = _lastView;
+            _lastView = CurrentView;
             // No event is raised when no automation client listens.
             if (AutomationPeer.ListenerExists(AutomationEvents.PropertyChanged))
             {
                 base.RaisePropertyChangedEvent(MultipleViewPatternIdentifiers.CurrentViewProperty,
-                    LayoutType.Squarified, newLayoutType);
+                    oldView, _lastView);
             }
         }
 
