@@ -103,14 +103,14 @@ namespace Infragistics.Controls.Charts
 		/// <param name="item">Item.</param> 
 		protected override void InsertItem(int index, NodeBinder item)
 		{
-			// Treemap must be assigned before any insert, because BindersGrid is read through it
-			// after the item is already stored.
+			// BindersGrid is read through Treemap after the item is already stored, and is
+			// skipped while Treemap is not yet assigned.
 			item.Treemap = Treemap;
 			base.InsertItem(index, item);
 
 			// The Contains check keeps a binder from being added to the grid twice, which
 			// Silverlight rejects because an element can have only one parent.
-			if (Treemap.BindersGrid != null && !Treemap.BindersGrid.Children.Contains(item))
+			if (Treemap != null && Treemap.BindersGrid != null && !Treemap.BindersGrid.Children.Contains(item))
 			{
 				Treemap.BindersGrid.Children.Add(item);
 			}
