@@ -698,7 +698,7 @@ namespace Infragistics.Controls.Charts
                     case FastItemsSourceEventAction.Remove:
                         for (int i = 0; i < e.Count; i++)
                         {
-                            this.RemoveNode(e.Position + i);
+                            this.RemoveNode(e.Position);
                         }
                         break;
                     case FastItemsSourceEventAction.Replace:
@@ -808,6 +808,10 @@ namespace Infragistics.Controls.Charts
             {
                 TreemapNodeInfo child = this.Children[index];
                 this.Children.Remove(child);
+                if (child.FastItemsSource != null)
+                {
+                    child.FastItemsSource.Detach();
+                }
                 if (child.Node != null)
                 {
                     this.Node.NodesPanel.Children.Remove(child.Node);
