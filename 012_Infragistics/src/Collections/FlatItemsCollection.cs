@@ -124,7 +124,8 @@ namespace Infragistics.Collections
 		{
 			Int32 index = 0;
 
-            GetIndexOfRow(this.RootDataHelper, item, ref index);
+            if (!GetIndexOfRow(this.RootDataHelper, item, ref index))
+                return -1;
 
 			return index;
 		}
