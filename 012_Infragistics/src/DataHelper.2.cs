@@ -553,6 +553,13 @@ namespace Infragistics
         {
             // This runs each time the source changes until a manager can be built. After that it
             // unsubscribes itself and takes the normal created path.
+            if (sender != this.ItemsSource || this._dataManager != null)
+            {
+                INotifyCollectionChanged oldSource = sender as INotifyCollectionChanged;
+                if (oldSource != null)
+                    oldSource.CollectionChanged -= new NotifyCollectionChangedEventHandler(ItemsSource_CollectionChanged);
+                return;
+            }
             this._dataManager = DataManagerBase.CreateDataManager(this.ItemsSource);
             if (this._dataManager != null)
             {
@@ -609,7 +616,9 @@ namespace Infragistics
         #region PropertyChangedDataObject_PropertyChanged
         private void PropertyChangedDataObject_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            this._dataControl.OnItemPropertyChanged((T)sender, e.PropertyName);
+            T record;
+            if (sender != null && this._cachedRecords.TryGetValue(sender, out record))
+                this._dataControl.OnItemPropertyChanged(record, e.PropertyName);
         }
         #endregion// PropertyChangedDataObject_PropertyChanged
 
