@@ -298,6 +298,12 @@ namespace Infragistics
 
             double amount = Math.Abs(deltaPoint.Y) / firstItemHeight;
 
+            // A zero first-item height would give NaN or infinity; such a pan moves nothing.
+            if (double.IsNaN(amount) || double.IsInfinity(amount))
+            {
+                amount = 0;
+            }
+
             if (this.IsScrollUp)
             {
                 this.VerticalValue += amount;
