@@ -105,10 +105,21 @@ namespace Infragistics.Controls.Interactions
         private static void ButtonUnloaded(object sender, RoutedEventArgs e)
         {
             var button = sender as ButtonBase;
-            // Unhooks both handlers. Since CommandChanged hooks only on change, a button that is
-            // unloaded and later reloaded no longer runs its command on click.
+            // Unhooks both handlers. ButtonLoaded hooks them again when the button is reloaded.
             button.Unloaded -= ButtonUnloaded;
             button.Click -= ButtonClick;
+            button.Loaded -= ButtonLoaded;
+            button.Loaded += ButtonLoaded;
+        }
+
+        private static void ButtonLoaded(object sender, RoutedEventArgs e)
+        {
+            var button = sender as ButtonBase;
+            button.Loaded -= ButtonLoaded;
+            button.Click -= ButtonClick;
+            button.Click += ButtonClick;
+            button.Unloaded -= ButtonUnloaded;
+            button.Unloaded += ButtonUnloaded;
         }
 
         #endregion //Button eventhandlers
