@@ -965,11 +965,11 @@ namespace Infragistics.Controls.Interactions
 		}
 
 		/// <summary>
-		/// Open is re-run later on the UI thread. It does not re-check IsOpen when it runs.
+		/// Open is re-run later on the UI thread, only if IsOpen is still true when it runs.
 		/// </summary>
 		private void EnqueueOpen()
 		{
-			this._canvas.Dispatcher.BeginInvoke(new Action(this.Open));
+			this._canvas.Dispatcher.BeginInvoke(() => { if (this.IsOpen) { this.Open(); } });
 		}
 
 		/// <summary>
