@@ -239,14 +239,19 @@ namespace Infragistics.Controls.Charts
 
                     break;
 
-                // Replace rewires events only; the new scales are neither added to nor drawn in
-                // the root here.
+                // Old scales are detached and removed from the root, and the new ones wired up and
+                // drawn.
                 case NotifyCollectionChangedAction.Replace:
                     if (e.OldItems != null)
                     {
                         foreach (RadialGaugeScale scale in e.OldItems)
                         {
                             scale.LabelAdding -= this.scale_LabelAdding;
+
+                            if (root != null && root.Children.Contains(scale.RootElement))
+                            {
+                                root.Children.Remove(scale.RootElement);
+                            }
                         }
                     }
 
@@ -258,6 +263,11 @@ namespace Infragistics.Controls.Charts
 
                             // add event to handle new label
                             scale.LabelAdding += this.scale_LabelAdding;
+
+                            if (root != null)
+                            {
+                                scale.Draw(root);
+                            }
                         }
                     }
 
@@ -348,14 +358,16 @@ namespace Infragistics.Controls.Charts
                 availableSize.Width = availableSize.Height = Math.Min(availableSize.Height, availableSize.Width);
             }
 
-            // RootElement is read without a null check, so measure relies on the template having
-            // been applied first.
-            foreach (UIElement child in this.RootElement.Children)
+            // RootElement is null before the template is applied or when the template lacks it.
+            if (this.RootElement != null)
             {
-                // Each child is invalidated before measuring so it measures again at the new
-                // square size instead of keeping an earlier result.
-                child.InvalidateMeasure();
-                child.Measure(availableSize);
+                foreach (UIElement child in this.RootElement.Children)
+                {
+                    // Each child is invalidated before measuring so it measures again at the new
+                    // square size instead of keeping an earlier result.
+                    child.InvalidateMeasure();
+                    child.Measure(availableSize);
+                }
             }
 
             base.MeasureOverride(availableSize);
