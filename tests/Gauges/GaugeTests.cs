@@ -181,6 +181,13 @@ namespace Tests.Gauges
 
 			Assert.Equal(new[] { "<0>", "<50>", "<100>" }, Drawn(scale.LabelGroups[0]).Select(l => ((Label)l).Text));
 			Assert.All(senders, s => Assert.Same(gauge, s));
+
+			var replacement = new LinearGaugeScale { Interval = 25, EndValue = 50 };
+			replacement.LabelGroups.Add(new LinearGaugeLabelGroup());
+			gauge.Scales[0] = replacement;
+			StandInHost.Layout();
+			Assert.Equal(new[] { "<0>", "<25>", "<50>" }, Drawn(replacement.LabelGroups[0]).Select(l => ((Label)l).Text));
+			Assert.Null(scale.RootElement.Parent);
 		}
 
 		[Fact]
@@ -189,10 +196,22 @@ namespace Tests.Gauges
 			var scale = new RadialGaugeScale();
 			scale.LabelGroups.Add(new RadialGaugeLabelGroup { Interval = 50 });
 			var gauge = new XamRadialGauge { Width = 200, Height = 200, Scales = new ObservableCollection<RadialGaugeScale> { scale } };
-			gauge.LabelAdding += (s, e) => e.Text = "#" + e.Text;
+			int added = 0;
+			gauge.LabelAdding += (s, e) => { added++; e.Text = "#" + e.Text; };
 			StandInHost.Start(gauge);
 
 			Assert.Equal(new[] { "#0", "#50", "#100" }, Drawn(scale.LabelGroups[0]).Select(l => ((Label)l).Text));
+			// Each label is built once; a layout at the same size builds none again.
+			StandInHost.Layout();
+			Assert.Equal(3, added);
+
+			// A scale put in the place of another is drawn, and the old one leaves the gauge.
+			var replacement = new RadialGaugeScale { EndValue = 50 };
+			replacement.LabelGroups.Add(new RadialGaugeLabelGroup { Interval = 25 });
+			gauge.Scales[0] = replacement;
+			StandInHost.Layout();
+			Assert.Equal(new[] { "#0", "#25", "#50" }, Drawn(replacement.LabelGroups[0]).Select(l => ((Label)l).Text));
+			Assert.Null(scale.RootElement.Parent);
 		}
 
 		[Fact]
