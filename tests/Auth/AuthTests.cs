@@ -99,6 +99,11 @@ namespace Auth.Tests
 			Assert.InRange(result.Expires, DateTime.UtcNow.AddMinutes(59), DateTime.UtcNow.AddMinutes(61));
 			Assert.Equal(SignInServer.UserId, result.UserId);
 			Assert.Equal(SignInServer.UserName, result.UserData["name"]);
+
+			// The token joins a resource address that has a query of its own.
+			string resource = Server.BaseAddress + "graph.facebook.com/me?fields=name";
+			using (var http = new HttpClient())
+				Assert.Contains(SignInServer.UserName, http.GetStringAsync(result.AuthenticationService.ProviderImplementation.AuthenticationClient.GetAuthorizationQueryString(resource, result)).Result);
 		}
 
 		[Fact]
@@ -144,6 +149,11 @@ namespace Auth.Tests
 			Assert.Equal("access_denied", denied.Error);
 			Assert.Equal("The user denied access", denied.Description);
 			Assert.Equal("access_denied", Assert.IsType<AuthenticationDeniedEventArgs>(SignIn(Service(AuthenticationProviderEnum.Google, "urn:ietf:wg:oauth:2.0:oob"))).AuthenticationDeniedResult.Error);
+			// The provider's token endpoint refuses the code of a client with a wrong secret.
+			Server.DenySignIns(false);
+			var wrongSecret = Service(AuthenticationProviderEnum.Google, "urn:ietf:wg:oauth:2.0:oob");
+			wrongSecret.ClientSecret = "wrong";
+			Assert.Contains("(400)", Assert.IsType<AuthenticationDeniedEventArgs>(SignIn(wrongSecret)).AuthenticationDeniedResult.Error);
 			// The provider's page for an application it does not know.
 			var unknown = new AuthenticationService { Provider = AuthenticationProviderEnum.Facebook, ClientId = "unknown", RedirectUri = Server.BaseAddress + "callback" };
 			Assert.Equal("invalid_client", Assert.IsType<AuthenticationDeniedEventArgs>(SignIn(unknown)).AuthenticationDeniedResult.Error);
