@@ -10,11 +10,11 @@ namespace Tests.Interactions
 {
 	public class XamInfoBoxTests
 	{
-		private static (Rect box, Rect anchor, PathFigure outline, Path pointer) Open(double anchorTop, Placement placement, PointerShape shape)
+		private static (Rect box, Rect anchor, PathFigure outline, Path pointer) Open(double anchorTop, Placement placement, PointerShape shape, double anchorLeft = 190)
 		{
 			var canvas = new Canvas();
 			var anchor = new Border { Width = 100, Height = 40 };
-			Canvas.SetLeft(anchor, 190);
+			Canvas.SetLeft(anchor, anchorLeft);
 			Canvas.SetTop(anchor, anchorTop);
 			canvas.Children.Add(anchor);
 			var root = new Grid();
@@ -61,6 +61,14 @@ namespace Tests.Interactions
 			var (_, _, outline, pointer) = Open(400, Placement.Top, shape);
 			Assert.Equal(segments, outline.Segments.Count);
 			Assert.Equal(apart, pointer.Data != null);
+		}
+
+		[Fact]
+		public void ATagPointerTowardACornerLeavesTheOutlineWhole()
+		{
+			// An anchor partly above and left of the page puts the target by the box's top-left corner.
+			var (_, _, outline, _) = Open(-30, Placement.Top, PointerShape.TagPointer, -90);
+			Assert.Equal(8, outline.Segments.Count);
 		}
 	}
 }
