@@ -99,6 +99,26 @@ namespace Tests.Interactions
 		}
 
 		[Fact]
+		public void AWindowClosedBeforeItsOpeningRanStaysClosedAndOpensAndClosesLater()
+		{
+			var root = new Grid();
+			StandInHost.Start(root);
+			var content = new Border { Width = 120, Height = 80 };
+			Grid Page() => Infragistics.Controls.Primitives.PresentationUtilities.GetVisualAncestor<Grid>(content, g => g == root, null);
+			var window = new XamWindow { Content = content, IsOpen = true };
+			window.IsOpen = false;
+			StandInHost.Layout();
+			Assert.Null(Page());
+
+			window.IsOpen = true;
+			StandInHost.Layout();
+			Assert.Same(root, Page());
+			window.IsOpen = false;
+			StandInHost.Layout();
+			Assert.Null(Page());
+		}
+
+		[Fact]
 		public void AWindowOpenedFromCodeKeepsItsContentWhenMovedOrMadeFullScreenWhileOpen()
 		{
 			var root = new Grid();
