@@ -221,7 +221,7 @@ namespace Infragistics.Controls.Charts
             set { SetValue(StartValueProperty, value); }
         }
         public static readonly DependencyProperty StartValueProperty =
-            DependencyProperty.Register("StartValue", typeof(double), typeof(RadialGaugeScale), new PropertyMetadata((double)0.0d, HandlePropertyChanged));
+            DependencyProperty.Register("StartValue", typeof(double), typeof(RadialGaugeScale), new PropertyMetadata(0.0d, HandlePropertyChanged));
 
         #endregion //StartValue
 
@@ -233,7 +233,7 @@ namespace Infragistics.Controls.Charts
             set { SetValue(EndValueProperty, value); }
         }
         public static readonly DependencyProperty EndValueProperty =
-            DependencyProperty.Register("EndValue", typeof(double), typeof(RadialGaugeScale), new PropertyMetadata((double)100d, HandlePropertyChanged));
+            DependencyProperty.Register("EndValue", typeof(double), typeof(RadialGaugeScale), new PropertyMetadata(100d, HandlePropertyChanged));
 
         #endregion //EndValue
 
@@ -245,7 +245,7 @@ namespace Infragistics.Controls.Charts
             set { SetValue(StartAngleProperty, value); }
         }
         public static readonly DependencyProperty StartAngleProperty =
-            DependencyProperty.Register("StartAngle", typeof(double), typeof(RadialGaugeScale), new PropertyMetadata((double)120d, HandlePropertyChanged));
+            DependencyProperty.Register("StartAngle", typeof(double), typeof(RadialGaugeScale), new PropertyMetadata(120d, HandlePropertyChanged));
 
         #endregion //StartAngle
 
@@ -261,7 +261,7 @@ namespace Infragistics.Controls.Charts
         /// crosses the 0 degree direction.
         /// </summary>
         public static readonly DependencyProperty EndAngleProperty =
-            DependencyProperty.Register("EndAngle", typeof(double), typeof(RadialGaugeScale), new PropertyMetadata((double)420d, HandlePropertyChanged));
+            DependencyProperty.Register("EndAngle", typeof(double), typeof(RadialGaugeScale), new PropertyMetadata(420d, HandlePropertyChanged));
 
         #endregion //EndAngle
 
@@ -276,7 +276,7 @@ namespace Infragistics.Controls.Charts
             set { SetValue(IntervalProperty, value); }
         }
         public static readonly DependencyProperty IntervalProperty =
-            DependencyProperty.Register("Interval", typeof(double), typeof(RadialGaugeScale), new PropertyMetadata((double)0.0d, OnIntervalChanged));
+            DependencyProperty.Register("Interval", typeof(double), typeof(RadialGaugeScale), new PropertyMetadata(0.0d, OnIntervalChanged));
         private static void OnIntervalChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             ((RadialGaugeScale)d).OnIntervalChanged((double)e.OldValue, (double)e.NewValue);

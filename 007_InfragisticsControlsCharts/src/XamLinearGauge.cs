@@ -132,7 +132,7 @@ namespace Infragistics.Controls.Charts
 						{
                             // Detach so a removed scale no longer raises this gauge's LabelAdding
                             // event.
-                            scale.LabelAdding -= (EventHandler<LabelAddingEventArgs>)scale_LabelAdding;
+                            scale.LabelAdding -= scale_LabelAdding;
 
 							// The Contains check makes removing a scale that was never added to
 							// the panel do nothing.
@@ -147,7 +147,7 @@ namespace Infragistics.Controls.Charts
 					{
 						foreach (LinearGaugeScale scale in e.OldItems)
 						{
-                            scale.LabelAdding -= (EventHandler<LabelAddingEventArgs>)scale_LabelAdding;
+                            scale.LabelAdding -= scale_LabelAdding;
 							if(panel != null && panel.Children.Contains(scale.RootElement))
 								panel.Children.Remove(scale.RootElement);
 						}
@@ -178,7 +178,7 @@ namespace Infragistics.Controls.Charts
 			{
 				scale.LinearGauge = this;
 
-                scale.LabelAdding += (EventHandler<LabelAddingEventArgs>)scale_LabelAdding;
+                scale.LabelAdding += scale_LabelAdding;
 			}
 		}
 		#endregion Scales Property

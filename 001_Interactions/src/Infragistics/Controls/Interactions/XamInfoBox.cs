@@ -2198,9 +2198,7 @@ namespace Infragistics.Controls.Interactions
 			public void AddArrow(PathSegment arrow, Placement insertWhere, PointerShape pointerShape, double arrowEndX, double arrowEndY)
 			{
 				bool useAlternativeMethod = insertWhere == Placement.BottomLeft || insertWhere == Placement.BottomRight || insertWhere == Placement.TopLeft ||
-											insertWhere == Placement.TopRight
-					? true
-					: false;
+											insertWhere == Placement.TopRight;
 
 				// A tag replaces the whole side and drops the corner beziers at both ends, so that
 				// side gets square corners.
