@@ -105,18 +105,9 @@ namespace Infragistics.Controls.Authentication.Protocol
                 wc.BeginGetResponse(s2 =>
                 {
                     var query = (HttpWebRequest)s2.AsyncState;
-                    WebResponse response;
-                    try
-                    {
-                        response = query.EndGetResponse(s2);
-                    }
-                    catch (WebException ex)
-                    {
-                        ret.Success = false;
-                        ret.Error = ex.Message;
-                        callback(ret);
+                    var response = EndGetResponse(() => query.EndGetResponse(s2), ret, callback);
+                    if (response == null)
                         return;
-                    }
                     var responseStream = new StreamReader(response.GetResponseStream());
                     var result = responseStream.ReadToEndWithoutAskingForStreamLength();
                     var results = SimpleJson.DeserializeObject<Dictionary<string, object>>(result);
@@ -150,18 +141,9 @@ namespace Infragistics.Controls.Authentication.Protocol
             wc.BeginGetResponse(s2 =>
             {
                 var query = (HttpWebRequest)s2.AsyncState;
-                WebResponse response;
-                try
-                {
-                    response = query.EndGetResponse(s2);
-                }
-                catch (WebException ex)
-                {
-                    authenticationResult.Success = false;
-                    authenticationResult.Error = ex.Message;
-                    callback(authenticationResult);
+                var response = EndGetResponse(() => query.EndGetResponse(s2), authenticationResult, callback);
+                if (response == null)
                     return;
-                }
                 var responseStream = new StreamReader(response.GetResponseStream());
                 var result = responseStream.ReadToEndWithoutAskingForStreamLength();
                 var results = SimpleJson.DeserializeObject<Dictionary<string, object>>(result);
@@ -216,18 +198,9 @@ namespace Infragistics.Controls.Authentication.Protocol
 
                         req.BeginGetResponse(asynchronousResult2 =>
                         {
-                            HttpWebResponse response;
-                            try
-                            {
-                                response = (HttpWebResponse)req.EndGetResponse(asynchronousResult2);
-                            }
-                            catch (WebException ex)
-                            {
-                                ret.Error = ex.Message;
-                                ret.Success = false;
-                                callback(ret);
+                            var response = EndGetResponse(() => req.EndGetResponse(asynchronousResult2), ret, callback);
+                            if (response == null)
                                 return;
-                            }
                             var responseStream = new StreamReader(response.GetResponseStream());
                             var result = responseStream.ReadToEndWithoutAskingForStreamLength();
                             var results = SimpleJson.DeserializeObject<Dictionary<string, object>>(result);
@@ -262,6 +235,25 @@ namespace Infragistics.Controls.Authentication.Protocol
         #endregion Functions
 
         #region Helpers
+        /// <summary>
+        /// Ends a request; a network failure or an error status is handed to the callback as a failed result,
+        /// and null is returned.
+        /// </summary>
+        private static WebResponse EndGetResponse(Func<WebResponse> end, OAuthAuthenticationResult ret, Action<OAuthAuthenticationResult> callback)
+        {
+            try
+            {
+                return end();
+            }
+            catch (WebException ex)
+            {
+                ret.Success = false;
+                ret.Error = ex.Message;
+                callback(ret);
+                return null;
+            }
+        }
+
         private static OAuthAuthenticationResult GetAuthenticationResults(string authenticationUriResult)
         {
             var ret = new OAuthAuthenticationResult { Success = true };
