@@ -156,13 +156,24 @@ namespace Infragistics.Controls.Charts
 
         /// <summary>
         /// Subscribing to the new collection and unsubscribing from the old one keeps a replaced
-        /// collection from still changing this gauge.
+        /// collection from still changing this gauge; the old collection's scales leave the root.
         /// </summary>
         private void OnScalesChanged(ObservableCollection<RadialGaugeScale> oldValue, ObservableCollection<RadialGaugeScale> newValue)
         {
             if (oldValue != null)
             {
                 oldValue.CollectionChanged -= this.Scales_CollectionChanged;
+
+                foreach (RadialGaugeScale scale in oldValue)
+                {
+                    scale.LabelAdding -= this.scale_LabelAdding;
+
+                    if (this.RootElement != null)
+                    {
+                        this.RootElement.Children.Remove(scale);
+                        this.RootElement.Children.Remove(scale.RootElement);
+                    }
+                }
             }
 
             if (newValue != null)

@@ -212,6 +212,15 @@ namespace Tests.Gauges
 			StandInHost.Layout();
 			Assert.Equal(new[] { "#0", "#25", "#50" }, Drawn(replacement.LabelGroups[0]).Select(l => ((Label)l).Text));
 			Assert.Null(scale.RootElement.Parent);
+
+			// A new collection of scales takes the place of the old one, whose scales leave the gauge.
+			var other = new RadialGaugeScale();
+			other.LabelGroups.Add(new RadialGaugeLabelGroup { Interval = 100 });
+			gauge.Scales = new ObservableCollection<RadialGaugeScale> { other };
+			StandInHost.Layout();
+			Assert.Equal(new[] { "#0", "#100" }, Drawn(other.LabelGroups[0]).Select(l => ((Label)l).Text));
+			Assert.Null(replacement.RootElement.Parent);
+			Assert.Null(replacement.Parent);
 		}
 
 		[Fact]
