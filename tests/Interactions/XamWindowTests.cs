@@ -116,6 +116,13 @@ namespace Tests.Interactions
 			window.IsOpen = false;
 			StandInHost.Layout();
 			Assert.Null(Page());
+
+			// Other content shown at the next opening keeps its own size.
+			var other = new Border { Width = 60, Height = 40 };
+			window.Content = other;
+			window.IsOpen = true;
+			StandInHost.Layout();
+			Assert.Equal(new Size(60, 40), other.RenderSize);
 		}
 
 		[Fact]

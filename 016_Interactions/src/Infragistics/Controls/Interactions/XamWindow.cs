@@ -81,6 +81,7 @@ namespace Infragistics.Controls.Interactions
         /// Size.Empty means the content's original size has not been captured yet.
         /// </summary>
         private Size _originalContentSize = Size.Empty;
+        private FrameworkElement _originalContent;
 		private bool _appBarVisibility;
 		private bool _isOpening;
 		private bool _mustBeClosed;
@@ -1007,7 +1008,7 @@ namespace Infragistics.Controls.Interactions
 		}
 
 		/// <summary>
-		/// The content's declared Width and Height are captured once for this control's lifetime
+		/// The content's declared Width and Height are captured once for each content element
 		/// and restored whenever full screen is off. Example: content 300x200 on a 480x800 page
 		/// becomes 480x800 in full screen and returns to 300x200 afterwards. An unset size is
 		/// captured as NaN and so stays automatic.
@@ -1017,8 +1018,9 @@ namespace Infragistics.Controls.Interactions
             var frameworkContent = this._windowContentControl.Content as FrameworkElement;
             if (frameworkContent != null)
             {
-                if (this._originalContentSize.IsEmpty)
+                if (this._originalContentSize.IsEmpty || frameworkContent != this._originalContent)
                 {
+                    this._originalContent = frameworkContent;
                     this._originalContentSize = new Size(frameworkContent.Width, frameworkContent.Height);
                 }
 
