@@ -78,7 +78,7 @@ namespace Infragistics.Controls.Interactions
 		private bool _isFirstOpening = true;
 		private bool _isReady;
         /// <summary>
-        /// Size.Empty means the content's original size has not been captured yet.
+        /// The declared size of _originalContent, captured when that content is first sized.
         /// </summary>
         private Size _originalContentSize = Size.Empty;
         private FrameworkElement _originalContent;
@@ -1018,7 +1018,7 @@ namespace Infragistics.Controls.Interactions
             var frameworkContent = this._windowContentControl.Content as FrameworkElement;
             if (frameworkContent != null)
             {
-                if (this._originalContentSize.IsEmpty || frameworkContent != this._originalContent)
+                if (frameworkContent != this._originalContent)
                 {
                     this._originalContent = frameworkContent;
                     this._originalContentSize = new Size(frameworkContent.Width, frameworkContent.Height);
